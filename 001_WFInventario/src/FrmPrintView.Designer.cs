@@ -1,0 +1,50 @@
+namespace WFInventario
+{
+    partial class FrmPrintView
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.reportViewer1 = new Microsoft.Reporting.WinForms.ReportViewer();
+            this.SuspendLayout();
+            // 
+            // reportViewer1
+            // 
+            this.reportViewer1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left)));
+            this.reportViewer1.Location = new System.Drawing.Point(0, 0);
+            this.reportViewer1.Name = "reportViewer1";
+            this.reportViewer1.Size = new System.Drawing.Size(1181, 674);
+            this.reportViewer1.TabIndex = 0;
+            // 
+            // FrmPrintView
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScroll = true;
+            this.AutoSize = true;
+            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.ClientSize = new System.Drawing.Size(1184, 676);
+            this.Controls.Add(this.reportViewer1);
+            this.MaximizeBox = false;
+            this.Name = "FrmPrintView";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.Text = "Vista Previa del Reporte";
+            this.Load += new System.EventHandler(this.FormPrintView_Load);
+            this.ResumeLayout(false);
+
+        }
+
+        private Microsoft.Reporting.WinForms.ReportViewer reportViewer1;
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Windows.Forms;
+using System.Data;
+using System.Data.OleDb;
+using System.Data.Common;
+using System.Data.SqlServerCe;
+namespace WFInventario
+{  
+    /// <summary>
+    /// Copies the plants into the planta table in the sismue folder, after emptying that table.
+    /// </summary>
+    public class ClEnviaPlanta
+    {
+        private OleDbConnection conDBF_VFP = null;
+        private SqlCeCommand cmd = null;
+        private OleDbCommand OleDb_CMD = null;
+        private SqlCeDataReader custReader = null;
+        private IDataRecord record = null;
+        private string final = "OK";
+        private string folder = "";
+        private string folder_DBF = "";
+        private int registros = 0;
+        private string vfpInsert = "";
+
+        ClAdaptaTXT CATXT = new ClAdaptaTXT();
+
+        /// <summary>
+        /// Returns the number of rows copied as text, or null once an error has been shown.
+        /// </summary>
+        public string EnviaPlanta(SqlCeConnection conex)
+        {
+            Decimal xpl=0;
+            String xde="";
+            folder = AppDomain.CurrentDomain.BaseDirectory;// fichero ejecutable
+            folder_DBF = folder + "sismue";
+            
+            try
+            {
+                // The data folder is the sismue subfolder beside the executable.
+                conDBF_VFP = new OleDbConnection("Provider=VFPOLEDB;Data Source=" + folder_DBF + ";Extended Properties=dBASE IV");
+                conDBF_VFP.Open();
+                // borramos los registros de prueba
+                OleDb_CMD = new OleDbCommand();
+
+                
+                // CR+LF separates the script lines so that ExecScript runs them one per line.
+                string _crlf = (Convert.ToChar(13)).ToString() + (Convert.ToChar(10)).ToString();
+
+                // PACK needs exclusive use. DELETE ALL only marks the rows, and PACK removes them
+                // so the table starts empty.
+                string script = @"SET EXCLUSIVE ON " + _crlf +
+                                "USE planta " + _crlf +
+                                "DELETE ALL" + _crlf +
+                                "PACK";
+                // ExecScript is the provider's way to run a Fox script through OLE DB.
+                OleDb_CMD.CommandType = CommandType.StoredProcedure; // command executing stored procedure
+                OleDb_CMD.CommandText = "ExecScript";
+
+
+                OleDb_CMD.Parameters.Add("myScript", OleDbType.Char).Value = script;
+                // Associamos conexion a una instrucion del objeto comando:
+                OleDb_CMD.Connection = conDBF_VFP;
+                int resu = OleDb_CMD.ExecuteNonQuery();
+
+                // leemos tabla del pc del inspector
+                string miSelect = "SELECT planta, descripcion "+
+                                  "FROM planta ORDER BY planta";
+                cmd = new SqlCeCommand(miSelect);
+                cmd.Connection = conex;
+                custReader = cmd.ExecuteReader();
+                // Hago un bucle para leer cada registro
+                while (custReader.Read())
+                {
+                    registros++;
+                    record = (IDataRecord)custReader;
+
+                    // Going through the text form means a null value becomes an empty string,
+                    // which throws FormatException and reaches the general catch.
+                    xpl = Convert.ToDecimal(record[0].ToString());
+                    xde = (record[1].ToString());
+
+                    #region insert VFP
+                    // The ? markers are positional, so the parameters must be added in this order.
+                    vfpInsert = "INSERT INTO planta (planta, descrip) " +
+                                "VALUES (?,?)";
+
+                    OleDbCommand comando = new OleDbCommand(vfpInsert);
+                    OleDbParameterCollection parametros = comando.Parameters;
+
+                    parametros.Add("planta", OleDbType.Decimal);
+                    parametros["planta"].Value = xpl;
+                    parametros.Add("descrip", OleDbType.VarChar);
+                    parametros["descrip"].Value = xde;
+
+                    comando.Connection = conDBF_VFP;
+                    comando.ExecuteNonQuery();
+                    #endregion
+                }
+                custReader.Close();
+                OleDb_CMD = new OleDbCommand();
+                
+                script = @"SET EXCLUSIVE OFF " + _crlf +
+                    "USE planta " + _crlf +
+                    "CLOSE DATABASES";
+                OleDb_CMD.CommandType = CommandType.StoredProcedure; // command executing stored procedure
+                OleDb_CMD.CommandText = "ExecScript";
+
+
+                OleDb_CMD.Parameters.Add("myScript", OleDbType.Char).Value = script;
+                // Associamos conexion a una instrucion del objeto comando:
+                OleDb_CMD.Connection = conDBF_VFP;
+                OleDb_CMD.ExecuteNonQuery();
+            }
+            // error de alta sin comprobarse el dato
+            catch (OleDbException OLEDBex)
+            {
+                // falla el miselect, insert o select IS NULL
+
+                MessageBox.Show("Error: " + OLEDBex.ToString(), "Error Cargando PLANTA",
+                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Datos: " + vfpInsert, "SELECT del Error",
+                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+             
+                // Null tells the caller that the copy failed. The message boxes have already shown
+                // the details.
+                final = null;
+            }
+            // error sin determinar
+            catch (Exception ex)
+            {
+
+                MessageBox.Show("Error: " + ex.ToString(), "Error Cargando PLANTA",
+                                  MessageBoxButtons.OK, MessageBoxIcon.Error);
+             
+                final =  null;
+            }// catch
+            finally
+            {
+                conDBF_VFP.Close();
+            }
+            // El error de la excepcion para acallar sobreescribire
+            if (final == "OK")
+                final = registros.ToString();
+
+            // Gives the row count, for example "12", when no exception occurred.
+            return (final);
+        }
+    }
+}
