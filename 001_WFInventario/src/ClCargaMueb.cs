@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlServerCe;
 using WFInventario.Logica;
-using WFInventario.Entidades;
 
 
 namespace WFInventario

@@ -26,7 +26,7 @@ namespace WFInventario
         string folder = AppDomain.CurrentDomain.BaseDirectory;
 
         /// <summary>
-        /// Runs one send: the user picks a scope in FrmSelRepEnvio, EnvioMueBL writes muecopi.dbf,
+        /// Runs one send: the user picks a scope in FrmSelRepEnvio, ClEnviaMuebles writes muecopi.dbf,
         /// an optional EMuebles.txt is added, and everything is archived to a chosen folder. A
         /// single log event is written at the end, even when the selection dialog is exited.
         /// </summary>
@@ -49,7 +49,7 @@ namespace WFInventario
                 if (!q.IsExit)
                 {
                     string sDonde = q.IsDonde;
-                    EnvioMueBL eml = new EnvioMueBL();
+                    WFInventario.Logica.ClEnviaMuebles eml = new WFInventario.Logica.ClEnviaMuebles();
                     FrmEsperar f1 = new FrmEsperar("Envio registros de Muebles...");
                     f1.Show(); f1.Refresh();
                     int Cuenta = eml.CuentaEnvioMue(conex, sDonde);

@@ -48,7 +48,7 @@ namespace WFInventario
                 {
                     string Donde = f1.IsDonde;
 
-                    EnvioVehiBL objeto = new EnvioVehiBL();
+                    ClEnviaVehiculos objeto = new ClEnviaVehiculos();
                     DateTime? fecinici = null;
                     DateTime? fecfin = null;
                     string resUlt = "OK";

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
-using WFInventario.Entidades;
 using WFInventario.Logica;
 using System.Configuration;
 
@@ -873,7 +872,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         {
                                             // The new id is the current maximum plus one. For
                                             // example, a maximum of 120 gives 121.
-                                            int vIdMax = LOC_BL.MAX_IDlocalidad(conex) + 1;
+                                            int vIdMax = new WFInventario.Logica.NomenclaBL().MAX_IDlocalidad(conex) + 1;
 
                                             cmd.Parameters.AddWithValue("@nombre", tbNombreDat.Text);
                                             cmd.CommandText = "INSERT INTO localidad (dpto,dis,loc,nombre,idLocalidad, idDistrito)  VALUES("

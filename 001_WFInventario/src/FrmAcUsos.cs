@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using WFInventario.Logica;
-using WFInventario.Entidades;
 using System.Configuration;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
-using WFInventario.Entidades;
 using WFInventario.Logica;
 using System.Configuration;
 

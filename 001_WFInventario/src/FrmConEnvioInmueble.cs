@@ -66,7 +66,7 @@ namespace WFInventario
         /// Loads the chosen archive into the sismue folder; CargarDatos then reads the inmuecopi
         /// table there.
         /// </summary>
-        EnvioInmuBL EIBL = new EnvioInmuBL();
+        ClEnviaInmueble EIBL;
         DataTable dt = null;
         private DataGridView DG_Inmuebles;
         ProgressBar pgsBarra;
@@ -261,7 +261,7 @@ namespace WFInventario
 
                     // Only the return value "V" counts as a successful load. Anything else leaves
                     // flOK false, and the constructor closes the form.
-                    string str = EIBL.CargaDatosEnvio(conex, narchivo, sDIR, "V", pgsBarra);
+                    EIBL = new ClEnviaInmueble(pgsBarra); string str = EIBL.CargaDatosEnvio(conex, narchivo, sDIR, "V");
 
                     lbArchivo.Text = "Archivo: " + narchivo;
 

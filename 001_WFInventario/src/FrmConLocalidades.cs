@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using WFInventario.Entidades;
 using WFInventario.Logica;
 using System.Data.SqlServerCe;
 using System.Data.Common;

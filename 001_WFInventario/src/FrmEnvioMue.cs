@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Configuration;
 using System.Data.SqlServerCe;
-using MDB_INV;
 using WFInventario.Logica;
 using System.Data.OleDb;
-using WFInventario.Entidades;
 
 namespace WFInventario {
     public partial class FrmEnvioMue : Form {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
-using WFInventario.Entidades;
 using WFInventario.Logica;
 
 namespace WFInventario

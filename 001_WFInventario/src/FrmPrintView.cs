@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Microsoft.Reporting.WinForms;
 using WFInventario.Logica;
-using WFInventario.Entidades;
 using System.Data.SqlServerCe;
 using System.Data;
 using System.IO;

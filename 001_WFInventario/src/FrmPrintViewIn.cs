@@ -5,7 +5,6 @@ using Microsoft.Reporting.WinForms;
 using System.Data.SqlClient;
 using WFInventario.Logica;
 using System.IO;
-using WFInventario.Entidades;
 using System.Data.SqlServerCe;
 
 namespace WFInventario

@@ -5,7 +5,6 @@ using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.IO;
 using WFInventario.Logica;
-using WFInventario.Entidades;
 using WFInventario.Enti_Mue;
 
 namespace WFInventario
@@ -239,14 +238,14 @@ namespace WFInventario
 
                 if (dlgResult == DialogResult.Yes)
                 {
-                    EnvioInmuBL EN = new EnvioInmuBL();
-                    // The progress bar maximum equals the count, and EnviaInmueble gets the bar so
+                    ClEnviaInmueble EN = new ClEnviaInmueble(pgsBarra);
+                    // The progress bar maximum equals the count, and ClEnviaInmueble gets the bar so
                     // it can advance it.
                     pgsBarra.Maximum = cuantos;
                     pgsBarra.Step = 1;
                     pgsBarra.Visible = true;
                     Hora_Inicio();
-                    resultado = EN.EnviaInmueble(conex, donde, cuantos,flAdministra, pgsBarra);
+                    resultado = EN.EnviaInmueble(conex, donde, cuantos,flAdministra);
                     GrabarArchivo();
                 }
             }

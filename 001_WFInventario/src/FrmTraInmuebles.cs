@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
-using WFInventario.Entidades;
 using WFInventario.Logica;
 using WFInventario.Properties;
 

@@ -17,7 +17,7 @@ namespace WFInventario
         {
             string dir;
             dir = System.AppDomain.CurrentDomain.BaseDirectory;
-            dir = System.AppDomain.CurrentDomain.BaseDirectory + @"MasterDb.sdf";
+            dir = System.AppDomain.CurrentDomain.BaseDirectory + @"MasterDB.sdf";
             string dir2; dir2 = System.AppDomain.CurrentDomain.BaseDirectory + @"SISMUE.sdf";
             try
             {

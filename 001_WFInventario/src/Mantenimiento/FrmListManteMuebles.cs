@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using WFInventario.Entidades;
 using WFInventario.Logica;
 
 namespace WFInventario.Mantenimiento

@@ -5,9 +5,9 @@ using System.Data.SqlServerCe;
 using WFInventario.Enti_Inmu;
 using System.Windows.Forms;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class AnexosAD
+    public class AnexosBL
     {
         public List<WFInventario.Enti_Inmu.ModoAlta> GetGridModAlt(SqlCeConnection conex, String donde)
         {

@@ -3,15 +3,14 @@ using System.Data;
 using System.Data.SqlServerCe;
 
 using System.Windows.Forms ;
-using WFInventario.Entidades;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    #region "Clase AutosAD"
+    #region "Clase AutosBL"
     /// <summary>
     /// Todos los métodos para guardar en la tabla AUTOS (acceso a datos)
     /// </summary>
-    public class AutosAD
+    public class AutosBL
     {
         #region "Métodos de Formulario"
 

@@ -2,11 +2,10 @@ using System;
 using System.Data.SqlServerCe;
 using System.Data;
 using System.Windows.Forms;
-using WFInventario.Entidades;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class ErrorMuebAD
+    public class ErrorMuebBL
     {
         public DataTable ObtenerUno(SqlCeConnection conex, string id)
         {

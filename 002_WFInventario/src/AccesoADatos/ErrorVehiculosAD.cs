@@ -2,14 +2,12 @@ using System;
 using System.Linq;
 using System.Data.SqlServerCe;
 using System.Data;
-using WFInventario.Entidades;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class ErrorVehiculosAD
+    public class ErrorVehiculosBL
     {
 
         public DataTable ObtenerUno(SqlCeConnection conex, string id)

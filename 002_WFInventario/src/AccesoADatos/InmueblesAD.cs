@@ -2,12 +2,11 @@ using System;
 using System.Linq;
 using System.Data.SqlServerCe;
 using System.Data;
-using WFInventario.Entidades;
 using System.Windows.Forms;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class InmueblesAD
+    public class InmueblesBL
     {
         public DataTable ObtenerUno(SqlCeConnection conex, string que, string id)
         {

@@ -4,9 +4,9 @@ using System.Data;
 using System.Data.SqlServerCe;
 using WFInventario.Enti_Mue;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class LocalidadAD
+    public class LocalidadBL
     {
         public List<Localidad> ObtenerGrid(SqlCeConnection conex, string donde)
         {
@@ -47,7 +47,7 @@ namespace WFInventario.AccesoADatos
             regLoca.nombre = Convert.ToString(reader["nombreA"]);
             return regLoca;
         }
-        public List<Localidad> GetALLLoca(SqlCeConnection conex, int idCuenta)
+        public List<Localidad> GetAllLoca(SqlCeConnection conex, int idCuenta)
         {
             string selectSQL = "SELECT idLocalidad,idDistrito,dpto,dis,loc, CAST(loc as nvarchar) + ' - ' + nombre as nombre FROM localidad where idDistrito = " + idCuenta + " order by dpto,dis,loc";
             List<Localidad> cuentas = new List<Localidad>();
@@ -62,7 +62,7 @@ namespace WFInventario.AccesoADatos
         }
 
 
-        public List<Localidad> GetALLLocaAlf(SqlCeConnection conex, int idCuenta)
+        public List<Localidad> GetAllLocaAlf(SqlCeConnection conex, int idCuenta)
         {
             string selectSQL = "SELECT idLocalidad, idDistrito, dpto, dis, loc,  case when loc < 10 then (CAST(loc as nvarchar) + '   - ' + nombre) else (CAST(loc as nvarchar) + ' - ' + nombre) end as nombreA,  nombre FROM localidad where idDistrito = " + idCuenta + " order by dpto, dis, nombre, loc";
             List<Localidad> cuentas = new List<Localidad>();
@@ -76,7 +76,7 @@ namespace WFInventario.AccesoADatos
             return cuentas;
         }
 
-        public List<Localidad> GetALLLocaAlf2(SqlCeConnection conex, int idCuenta)
+        public List<Localidad> GetAllLocaAlf2(SqlCeConnection conex, int idCuenta)
         {
             string selectSQL = "SELECT idLocalidad, idDistrito, dpto, dis, loc, (CAST(dis as nvarchar) + ' - ' + CAST(loc as nvarchar) + ' - ' + nombre) as nombreA,  nombre FROM localidad where dpto = " + idCuenta + " order by nombre, dpto, dis, loc";
 
@@ -175,7 +175,7 @@ namespace WFInventario.AccesoADatos
             return regdistrito;
         }
 
-        public List<Departamento> GetALLDepa(SqlCeConnection conex)
+        public List<Departamento> GetAllDepa(SqlCeConnection conex)
         {
             string selectSQL = "SELECT dpto, CAST(dpto as nvarchar) + ' - ' + nombre as nombre FROM Departamento order by dpto";
             List<Departamento> cuentas = new List<Departamento>();
@@ -189,7 +189,7 @@ namespace WFInventario.AccesoADatos
             return cuentas;
         }
 
-        public List<Departamento> GetALLDepaAlf(SqlCeConnection conex)
+        public List<Departamento> GetAllDepaAlf(SqlCeConnection conex)
         {
             string selectSQL = "SELECT dpto,  case when dpto < 10 then (CAST(dpto as nvarchar) + '   - ' + nombre) else (CAST(dpto as nvarchar) + ' - ' + nombre) end as nombreA,  nombre FROM Departamento order by nombre, dpto";
             List<Departamento> cuentas = new List<Departamento>();

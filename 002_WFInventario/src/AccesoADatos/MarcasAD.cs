@@ -5,9 +5,9 @@ using WFInventario.Enti_Mue;
 using System.Data;
 using System.Data.SqlServerCe;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class MarcasAD
+    public class MarcasBL
     {
         
         public DataTable ObtenerUno(SqlCeConnection conex, string id)

@@ -4,11 +4,10 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
-using WFInventario.Entidades;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class MueblesAD
+    public class MueblesBL
     {
         #region Muebles
 

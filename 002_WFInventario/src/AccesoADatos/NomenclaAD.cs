@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlServerCe;
-using Excel = Microsoft.Office.Interop.Excel;
 
 using WFInventario.Enti_Mue;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class NomenclaAD
+    public class NomenclaBL
     {
         public List<Nomencla> ObtenerGrid(SqlCeConnection conex, string donde)
         {

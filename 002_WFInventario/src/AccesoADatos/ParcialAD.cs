@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlServerCe;
-using Excel = Microsoft.Office.Interop.Excel;
 
 using WFInventario.Enti_Mue;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class ParcialAD
+    public class ParcialBL
     {
 
         public List<Parcial> ObtenerGrid(SqlCeConnection conex, string donde)
@@ -91,7 +90,7 @@ namespace WFInventario.AccesoADatos
             return tabla;
         }
 
-		public List<Inciso> GetALLInciso(SqlCeConnection conex)
+		public List<Inciso> GetAllInciso(SqlCeConnection conex)
 		{
 			string sql = "SELECT inciso, CAST(inciso as nvarchar) + ' - ' + titulo as titulo, detalle FROM Inciso order by inciso";
 

@@ -1,10 +1,9 @@
 using System.Data.SqlServerCe;
-using Excel = Microsoft.Office.Interop.Excel;
 
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class ProcesosAD
+    public class ProcesosBL
     {
         public int BorrarSeleccion(SqlCeConnection conex, string donde)
         {

@@ -5,9 +5,9 @@ using System.Data;
 using System.Windows.Forms;
 using WFInventario.Enti_Mue;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class ReparticionAD
+    public class ReparticionBL
     {
         public List<Reparticion> ObtenerGrid(SqlCeConnection conex, string donde)
         {

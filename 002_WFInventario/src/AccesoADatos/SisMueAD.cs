@@ -2,12 +2,11 @@ using System;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using System.Data;
-using WFInventario.Entidades;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
     //----------------------------------------------------------------------------------------------
-	public class SisMueAD
+	public class SisMueBL
 	{
     //----------------------------------------------------------------------------------------------
     public DataTable ObtenerUno(SqlCeConnection conex, string id)

@@ -4,9 +4,9 @@ using System.Data.SqlServerCe;
 using System.Data;
 using WFInventario.Enti_Vehiculos;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class UsosAD
+    public class UsosBL
     {
         public DataTable ObtenerUno(SqlCeConnection conex, string cod)
         {

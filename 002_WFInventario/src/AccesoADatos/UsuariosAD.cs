@@ -1,9 +1,9 @@
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 
-namespace WFInventario.AccesoADatos
+namespace WFInventario.Logica
 {
-    public class UsuariosAD
+    public class UsuariosBL
     {
         public int BorrarSeleccion(SqlCeConnection conex, string donde)
         {

@@ -6,18 +6,18 @@ namespace WFInventario.Logica
     using System.Data.SqlServerCe;
     using System.Windows.Forms;
 
-    public class MDB_InventarioAD
+    public class MDB_InventarioBL
     {
         private string connectMasterDB;
         private string connectSismue;
         private string path = AppDomain.CurrentDomain.BaseDirectory;
 
-        public MDB_InventarioAD()
+        public MDB_InventarioBL()
         {
             // Both databases live in the application base directory and are capped at 4091 MB,
             // which is the largest size SQL Server Compact accepts.
             this.connectMasterDB = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "MasterDB.sdf;Max Database Size=4091";
-            this.connectSismue = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "Sismue.sdf;Max Database Size=4091";
+            this.connectSismue = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "SISMUE.sdf;Max Database Size=4091";
         }
 
         /// <summary>

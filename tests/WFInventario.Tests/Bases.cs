@@ -1,0 +1,56 @@
+using System;
+using System.Data.SqlServerCe;
+using System.IO;
+using WFInventario.Logica;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WFInventario.Tests
+{
+    /// <summary>
+    /// Bases de prueba en la carpeta del ejecutable, creadas y validadas como en Program.Main.
+    /// </summary>
+    public static class Bases
+    {
+        public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string ConStr = @"Data Source=" + Dir + @"SISMUE.sdf;Max Database Size=4091";
+        public static readonly string ConStrMaster = @"Data Source=" + Dir + @"MasterDB.sdf;Max Database Size=4091";
+
+        /// <summary>Primer arranque: borra las bases y las crea vacías.</summary>
+        public static void Nuevas()
+        {
+            File.Delete(Dir + "MasterDB.sdf");
+            File.Delete(Dir + "SISMUE.sdf");
+            new MDB_InventarioBL().CreaMasterDB();
+            new MDB_InventarioBL().CreaSismueDB();
+            Arrancar();
+        }
+
+        /// <summary>Las validaciones de esquema que Program corre en cada arranque.</summary>
+        public static void Arrancar()
+        {
+            using (SqlCeConnection cn = new SqlCeConnection(ConStr))
+            {
+                cn.Open();
+                new SisMueBL().ValidarSISMUE(cn);
+                new AutosBL().ValidarTRABAUT(cn);
+                ReparticionBL rep = new ReparticionBL();
+                rep.ValidarADAPTAREP(cn);
+                rep.ActualizaADAPTAREP(cn);
+            }
+        }
+
+        public static SqlCeConnection Abrir(string conStr)
+        {
+            SqlCeConnection cn = new SqlCeConnection(conStr);
+            cn.Open();
+            return cn;
+        }
+
+        public static object Valor(SqlCeConnection cn, string sql)
+        {
+            return new SqlCeCommand(sql, cn).ExecuteScalar();
+        }
+    }
+}
