@@ -15,6 +15,7 @@ namespace WFInventario
         [STAThread]
         static void Main()
         {
+            FijarCultura();
             string dir;
             dir = System.AppDomain.CurrentDomain.BaseDirectory;
             dir = System.AppDomain.CurrentDomain.BaseDirectory + @"MasterDB.sdf";
@@ -206,6 +207,21 @@ namespace WFInventario
 
             }
 
+        }
+
+        /// <summary>
+        /// Fechas como las escribe y lee el código (es-AR de Windows: dd/MM/yyyy y "a.m."), que
+        /// la cultura es-AR de Mono escribe d/M/yyyy y "a. m.".
+        /// </summary>
+        public static void FijarCultura()
+        {
+            System.Globalization.CultureInfo cultura = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.CurrentCulture.Clone();
+            cultura.DateTimeFormat.ShortDatePattern = "dd/MM/yyyy";
+            cultura.DateTimeFormat.LongTimePattern = "hh:mm:ss tt";
+            cultura.DateTimeFormat.AMDesignator = "a.m.";
+            cultura.DateTimeFormat.PMDesignator = "p.m.";
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = cultura;
+            System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
         }
 
         public static string GetSHA1(string str)

@@ -9,6 +9,7 @@
 //   a + b -> ce_add(a, b); CAST/CONVERT -> ce_str / ce_num / ce_dt
 //   values stored into datetime / numeric columns -> ce_dt(v) / ce_num(v, scale)
 //   ORDER BY / GROUP BY on a computed text term -> COLLATE CE
+//   nvarchar column compared with a number (literal or numeric parameter) -> ce_num(col, -1)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -1118,5 +1119,5 @@ namespace System.Data.SqlServerCe
             }
             return result;
         }
-
+    }
 }

@@ -20,6 +20,7 @@ namespace WFInventario.Tests
         /// <summary>Primer arranque: borra las bases y las crea vacías.</summary>
         public static void Nuevas()
         {
+            Program.FijarCultura();
             File.Delete(Dir + "MasterDB.sdf");
             File.Delete(Dir + "SISMUE.sdf");
             new MDB_InventarioBL().CreaMasterDB();
