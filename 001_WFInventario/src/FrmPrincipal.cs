@@ -43,6 +43,34 @@ namespace WFInventario
             new Mantenimiento.FrmAcEjercicio().ShowDialog();
         }
 
+        private void mnuEnviarTablas_Click(object sender, EventArgs e)
+        {
+            // Los doce exportadores vuelcan cada tabla base en su .dbf de sismue\.
+            Cursor = Cursors.WaitCursor;
+            string resultado = "Organismos: " + new ClEnviaOrgani().EnviaOrgani(cnn) + Environment.NewLine
+                + "Presupuesto: " + new ClEnviaPresu().EnviaPresu(cnn) + Environment.NewLine
+                + "Nomenclador: " + new ClEnviaNomencla().EnviaNomencla(cnn) + Environment.NewLine
+                + "Distritos: " + new ClEnviaDistrito().EnviaDistritos(cnn) + Environment.NewLine
+                + "Marcas: " + new ClEnviaMarcas().EnviaMarcas(cnn) + Environment.NewLine
+                + "Usos: " + new ClEnviaUsos().EnviaUsos(cnn) + Environment.NewLine
+                + "Grupos: " + new ClEnviaGrupo().EnviaGrupo(cnn) + Environment.NewLine
+                + "Subgrupos: " + new ClEnviaSubgrupo().EnviaSgrupo(cnn) + Environment.NewLine
+                + "Modos de Alta: " + new ClEnviaModAlta().EnviaModAlta(cnn) + Environment.NewLine
+                + "Naturaleza Jurídica: " + new ClEnviaNatuJuri().EnviaNatuJuri(cnn) + Environment.NewLine
+                + "Respaldo Legal: " + new ClEnviaRespLeg().EnviaRespLeg(cnn) + Environment.NewLine
+                + "Plantas: " + new ClEnviaPlanta().EnviaPlanta(cnn);
+            Cursor = Cursors.Default;
+            MessageBox.Show(resultado, "Enviar Tablas", MessageBoxButtons.OK);
+        }
+
+        private void mnuRecibirUsos_Click(object sender, EventArgs e)
+        {
+            string carpeta = new ClComunesBL().VerCarpeta("Carpeta que contiene usos.dbf");
+            if (carpeta == "") return;
+            string[] res = new ClCargaUsos().cargaUSOS(cnn, carpeta).Split(',');
+            MessageBox.Show("Usos agregados: " + res[0] + Environment.NewLine + "Usos actualizados: " + res[1], "Recibir Usos", MessageBoxButtons.OK);
+        }
+
         private void mnuSalir_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -60,6 +88,12 @@ namespace WFInventario
             return new ToolStripMenuItem(texto, null, click);
         }
 
+        /// <summary>Ítem que abre la pantalla que crea la función con la conexión SISMUE.</summary>
+        private ToolStripMenuItem Pantalla(string texto, Func<SqlCeConnection, Form> crear)
+        {
+            return new ToolStripMenuItem(texto, null, delegate { crear(cnn).Show(); });
+        }
+
         private void InitializeComponent()
         {
             this.menuPrincipal = new MenuStrip();
@@ -69,6 +103,25 @@ namespace WFInventario
                 Item("Ejercicio", mnuEjercicio_Click),
                 new ToolStripSeparator(),
                 Item("Salir", mnuSalir_Click)));
+            this.menuPrincipal.Items.Add(Menu("Tablas",
+                Pantalla("Organismos", c => new FrmAcOrganismo(c)),
+                Pantalla("Incisos", c => new FrmAcInciso(c)),
+                Pantalla("Partidas Principales", c => new FrmAcPPrincipal(c)),
+                Pantalla("Cuentas", c => new FrmAcCuenta(c)),
+                Pantalla("Ubicaciones Geográficas", c => new FrmAcUbiGeo(c)),
+                new ToolStripSeparator(),
+                Pantalla("Marcas", c => new FrmAcMarcas(c)),
+                Pantalla("Usos", c => new FrmAcUsos(c)),
+                new ToolStripSeparator(),
+                Pantalla("Grupos", c => new FrmAcGrupo(c)),
+                Pantalla("Subgrupos", c => new FrmAcSubgrupo(c)),
+                Pantalla("Modos de Alta", c => new FrmAcModAltas(c)),
+                Pantalla("Naturaleza Jurídica", c => new FrmAcNatJur(c)),
+                Pantalla("Respaldo Legal", c => new FrmAcRespLeg(c)),
+                Pantalla("Plantas", c => new FrmAcPlanta(c)),
+                new ToolStripSeparator(),
+                Item("Enviar Tablas", mnuEnviarTablas_Click),
+                Item("Recibir Usos", mnuRecibirUsos_Click)));
             this.Controls.Add(this.menuPrincipal);
             this.MainMenuStrip = this.menuPrincipal;
             this.ClientSize = new Size(800, 500);

@@ -36,7 +36,7 @@ namespace WFInventario.Mantenimiento
            
             // Loads a received submission through ClEnvioMuebles on the shared connection, so that
             // the list can compare it with the stored records.
-            Mantenimiento.ClEnvioMuebles mM = new ClEnvioMuebles();
+            WFInventario.ClEnvioMuebles mM = new WFInventario.ClEnvioMuebles();
             mM.CargaDatosEnvio_Solo(conex);
         }
 
