@@ -189,11 +189,11 @@ namespace WFInventario
             if (rowIndex < 0) return;
             if (DG_Usuarios.Columns[e.ColumnIndex].Name == "Editar_Usr")
             {
-                tbIDUsuario.Text = Convert.ToString(DG_Usuarios[2, rowIndex].Value);
-                tbUsuario.Text = Convert.ToString(DG_Usuarios[3, rowIndex].Value);
-                tbClave.Text = Convert.ToString(DG_Usuarios[4, rowIndex].Value);
-                tbClaveConf.Text = Convert.ToString(DG_Usuarios[4, rowIndex].Value);
-                tbTipo.Text = Convert.ToString(DG_Usuarios[5, rowIndex].Value);
+                tbIDUsuario.Text = Convert.ToString(DG_Usuarios[0, rowIndex].Value);
+                tbUsuario.Text = Convert.ToString(DG_Usuarios[1, rowIndex].Value);
+                tbClave.Text = Convert.ToString(DG_Usuarios[5, rowIndex].Value);
+                tbClaveConf.Text = Convert.ToString(DG_Usuarios[5, rowIndex].Value);
+                tbTipo.Text = Convert.ToString(DG_Usuarios[2, rowIndex].Value);
                 tipo_ante = tbTipo.Text;
                 tbObservaciones.Text = Convert.ToString(DG_Usuarios[6, rowIndex].Value);
                 btActUsr.Visible = true;
@@ -214,7 +214,7 @@ namespace WFInventario
 
                         cmd.Connection = Mconex;
                         int cantAdmin = Convert.ToInt32(cmd.ExecuteScalar().ToString());
-                        tbTipo.Text = Convert.ToString(DG_Usuarios[5, rowIndex].Value);
+                        tbTipo.Text = Convert.ToString(DG_Usuarios[2, rowIndex].Value);
                         if( tbTipo.Text == "A")cantAdmin--;
 
                         if (cantAdmin < 1)
@@ -227,7 +227,7 @@ namespace WFInventario
                             String sql = "DELETE FROM usuarios WHERE idUSUARIOS = @id";
                             cmd.CommandText = sql;
                             cmd.Parameters.Clear();
-                            cmd.Parameters.AddWithValue("@id", DG_Usuarios[2, rowIndex].Value.ToString());
+                            cmd.Parameters.AddWithValue("@id", DG_Usuarios[0, rowIndex].Value.ToString());
                             cmd.ExecuteNonQuery();
                             cmd.Parameters.Clear();
                         }

@@ -4,6 +4,8 @@ using System.Text;
 using System.Data.SqlServerCe;
 using System.Security.Cryptography;
 using System.Configuration;
+using System.Configuration.Internal;
+using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
 using WFInventario.Logica;
@@ -16,6 +18,7 @@ namespace WFInventario
         static void Main()
         {
             FijarCultura();
+            RefrescarConfiguracion();
             string dir;
             dir = System.AppDomain.CurrentDomain.BaseDirectory;
             dir = System.AppDomain.CurrentDomain.BaseDirectory + @"MasterDB.sdf";
@@ -222,6 +225,35 @@ namespace WFInventario
             cultura.DateTimeFormat.PMDesignator = "p.m.";
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = cultura;
             System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+        }
+
+        /// <summary>
+        /// Mono no relee appSettings en ConfigurationManager.RefreshSection, que el código llama
+        /// después de grabar la configuración: se le antepone un sistema que sí la relee.
+        /// </summary>
+        public static void RefrescarConfiguracion()
+        {
+            FieldInfo sistema = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object actual = sistema == null ? null : sistema.GetValue(null);
+            FieldInfo cfg = actual == null ? null : actual.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (cfg != null)
+                sistema.SetValue(null, new ConfiguracionRecargable((IInternalConfigSystem)actual, cfg));
+        }
+
+        private class ConfiguracionRecargable : IInternalConfigSystem
+        {
+            private IInternalConfigSystem actual;
+            private FieldInfo cfg;
+
+            public ConfiguracionRecargable(IInternalConfigSystem sistema, FieldInfo campo)
+            {
+                actual = sistema;
+                cfg = campo;
+            }
+
+            public object GetSection(string configKey) { return actual.GetSection(configKey); }
+            public void RefreshConfig(string sectionName) { cfg.SetValue(actual, null); }
+            public bool SupportsUserConfig { get { return actual.SupportsUserConfig; } }
         }
 
         public static string GetSHA1(string str)

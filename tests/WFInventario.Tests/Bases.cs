@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.SqlServerCe;
 using System.IO;
 using WFInventario.Logica;
@@ -16,6 +17,14 @@ namespace WFInventario.Tests
         public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly string ConStr = @"Data Source=" + Dir + @"SISMUE.sdf;Max Database Size=4091";
         public static readonly string ConStrMaster = @"Data Source=" + Dir + @"MasterDB.sdf;Max Database Size=4091";
+
+        static Bases()
+        {
+            // En el programa appSettings se lee y se graba en el mismo WFInventario.exe.config;
+            // bajo el anfitrión de pruebas se hace que lea el archivo en el que graba.
+            AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath);
+            Program.RefrescarConfiguracion();
+        }
 
         /// <summary>Primer arranque: borra las bases y las crea vacías.</summary>
         public static void Nuevas()
