@@ -71,6 +71,12 @@ namespace WFInventario
             MessageBox.Show("Usos agregados: " + res[0] + Environment.NewLine + "Usos actualizados: " + res[1], "Recibir Usos", MessageBoxButtons.OK);
         }
 
+        private void mnuVaciarTablas_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Se vaciarán las tablas de muebles, ¿desea continuar?", "ATENCION", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                MessageBox.Show("Vaciar tablas de muebles: " + new ClVaciarTabMue().vaciarTabMue(cnn), "ATENCION", MessageBoxButtons.OK);
+        }
+
         private void mnuSalir_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -122,6 +128,28 @@ namespace WFInventario
                 new ToolStripSeparator(),
                 Item("Enviar Tablas", mnuEnviarTablas_Click),
                 Item("Recibir Usos", mnuRecibirUsos_Click)));
+            this.menuPrincipal.Items.Add(Menu("Muebles",
+                Pantalla("Recepción de envíos", c => new FrmEnvioMue(c, "M")),
+                Pantalla("Control de envíos (Rector)", c => new FrmEnvioMue(c, "C")),
+                Item("Enviar datos", delegate { new ClEnvioMuebles().EnvioMuebles(cnn); }),
+                Item("Ver datos de envío", delegate { new ClEnvioMuebles().VerDatosEnvio(cnn); }),
+                Item("Unir envíos", delegate { new Muebles.FrmUnirEnvios().Show(); })));
+            this.menuPrincipal.Items.Add(Menu("Vehículos",
+                Pantalla("Recepción de envíos", c => new FrmEnvioVehiculos(c, "V")),
+                Item("Enviar datos", delegate { new ClEnvioVehiculos().EnvioVehiculos(cnn); }),
+                Item("Ver datos de envío", delegate { new ClEnvioVehiculos().VerDatosEnvio(cnn); })));
+            this.menuPrincipal.Items.Add(Menu("Inmuebles",
+                Pantalla("Listados", c => new FrmListar(c, "", 2)),
+                Pantalla("Codificar por grupo", c => new FrmCorrigeGrupoInmuErr(c)),
+                Pantalla("Envío", c => new FrmSelOrgaEnvio(c)),
+                Pantalla("Consulta de envío", c => new FrmConEnvioInmueble(c))));
+            this.menuPrincipal.Items.Add(Menu("Mantenimiento",
+                Pantalla("Control de cambios en Muebles", c => new Mantenimiento.FrmListManteMuebles(c)),
+                Pantalla("Control de cambios en Vehículos", c => new FrmListManteVehic(c)),
+                Pantalla("Reimputación de Organismos", c => new Mantenimiento.FrmReimputaOrganismos(c)),
+                Pantalla("Adapta ORG", c => new Mantenimiento.FrmAdaptaORG(c)),
+                Pantalla("Manejo de Excel", c => new FrmExcel(c)),
+                Item("Vaciar tablas de muebles", mnuVaciarTablas_Click)));
             this.Controls.Add(this.menuPrincipal);
             this.MainMenuStrip = this.menuPrincipal;
             this.ClientSize = new Size(800, 500);
