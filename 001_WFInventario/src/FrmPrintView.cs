@@ -150,8 +150,9 @@ namespace WFInventario
 
 
                         System.Diagnostics.Process printReportProcess = new System.Diagnostics.Process();
-                        printReportProcess.StartInfo.FileName = r_nombre;
-                        printReportProcess.StartInfo.Arguments = "/h";
+                        // Bajo Mono el .pdf no se abre por asociación: se lo pasa a xdg-open, que abre el visor.
+                        printReportProcess.StartInfo.FileName = "xdg-open";
+                        printReportProcess.StartInfo.Arguments = "\"" + r_nombre + "\"";
                         printReportProcess.Start();
                         this.Close();
                     }

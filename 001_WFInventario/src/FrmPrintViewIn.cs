@@ -143,10 +143,9 @@ namespace WFInventario
 
                                 //Launch the Windows Default PDF viewer
                                 System.Diagnostics.Process process = new System.Diagnostics.Process();
-                                // Starting the .pdf path relies on the shell file association to
-                                // choose the viewer.
-                                process.StartInfo.FileName = r_nombre;
-                                process.StartInfo.Arguments = "/h";
+                                // Bajo Mono el .pdf no se abre por asociación: se lo pasa a xdg-open, que abre el visor.
+                                process.StartInfo.FileName = "xdg-open";
+                                process.StartInfo.Arguments = "\"" + r_nombre + "\"";
                                 process.Start();
                                 Close();
                                 //Esto solo Pa que no se reptia el exp.
