@@ -63,9 +63,9 @@ namespace WFInventario
         {
             carga_combo = 1;
             ReparticionBL RBL = new ReparticionBL();
-            cbOrga.DataSource = RBL.GetAllOrgaAlf(conex);
-            cbOrga.DisplayMember = "NOMBRE";
-            cbOrga.ValueMember = "ORG";
+            // Sin DataSource: con el combo enlazado Mono no deja SelectedIndex en -1 (vuelve al primero).
+            cbOrga.DisplayMember = "Nombre";
+            cbOrga.Items.AddRange(RBL.GetAllOrgaAlf(conex).ToArray());
             cbOrga.SelectedIndex = -1;
             carga_combo = 0;
         }
@@ -212,7 +212,7 @@ namespace WFInventario
         /// <summary>Las fechas en blanco del DBF llegan como 30/12/1899 y se muestran vacías.</summary>
         private void DG_Muebles_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.Value is DateTime && ((DateTime)e.Value).Year < 1900)
+            if (e.Value is DateTime && (DateTime)e.Value < new DateTime(1900, 1, 2))
             {
                 e.Value = "";
                 e.FormattingApplied = true;
@@ -236,6 +236,8 @@ namespace WFInventario
 
         private void InitializeComponent()
         {
+            // El tamaño va antes de agregar los controles anclados, así no se estiran de más.
+            ClientSize = new Size(1000, 548);
             gbBuscar = new GroupBox { Text = "Buscar", Location = new Point(12, 25), Size = new Size(976, 78) };
             label1 = new Label { Text = "Organismo:", Location = new Point(10, 22), AutoSize = true };
             tbOrga = new TextBox { Location = new Point(80, 19), Size = new Size(30, 20), MaxLength = 2 };
@@ -290,7 +292,6 @@ namespace WFInventario
 
             Controls.AddRange(new Control[] { lbArchivo, gbBuscar, DG_Muebles, lbRegistros, lbSeleccion, lbCantidad, lbImporte, btSalir });
             CancelButton = btSalir;
-            ClientSize = new Size(1000, 548);
             MinimumSize = new Size(800, 400);
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Consulta de envio/recepción de Muebles";
