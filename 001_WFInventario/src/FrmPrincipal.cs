@@ -142,7 +142,10 @@ namespace WFInventario
                 Pantalla("Listados", c => new FrmListar(c, "", 2)),
                 Pantalla("Codificar por grupo", c => new FrmCorrigeGrupoInmuErr(c)),
                 Pantalla("Envío", c => new FrmSelOrgaEnvio(c)),
-                Pantalla("Consulta de envío", c => new FrmConEnvioInmueble(c))));
+                Pantalla("Consulta de envío", c => new FrmConEnvioInmueble(c)),
+                new ToolStripSeparator(),
+                Pantalla("Migración desde DBF", c => new FrmTraInmuebles(c, "I")),
+                Pantalla("Migración desde XLS", c => new FrmTraInmueblesExel(c, "I"))));
             this.menuPrincipal.Items.Add(Menu("Mantenimiento",
                 Pantalla("Control de cambios en Muebles", c => new Mantenimiento.FrmListManteMuebles(c)),
                 Pantalla("Control de cambios en Vehículos", c => new FrmListManteVehic(c)),

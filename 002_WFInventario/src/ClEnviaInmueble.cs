@@ -281,7 +281,7 @@ namespace WFInventario
 					fl_baja = record[71].ToString().Trim();
 
 					// OLE DB parameters here are positional, so the order of the hl.Add calls must
-					// match the order of the "?" marks. The five dates are spliced into DATETIME()
+					// match the order of the "?" marks. The six dates are spliced into DATETIME()
 					// literals and take no parameter, so they have no hl entry. titular_2 comes
 					// before poseedor in both the column list and the parameters, unlike the
 					// SELECT order.
@@ -303,7 +303,7 @@ namespace WFInventario
 						"?, ?, ?, ?, ?, ?, ?, ?, " +
 						"?, ?, ?, ?, ?, ?, ?, ?, " +
 						"?, ?, ?, ?, ?, ?, ?, ?, " +
-						"?, ?, ?, ?, ?, ?, ?, ?, DATETIME(" + 
+						"?, ?, ?, ?, ?, ?, ?, DATETIME(" + 
 						fech_mejora + "), ?, ?, ?, ?, ?, ?)";
 
 					OleDbCommand cmdInsert = new OleDbCommand(vfpInsert);
@@ -569,7 +569,7 @@ namespace WFInventario
 					ProcessStartInfo startInformation = new ProcessStartInfo();
 					startInformation.CreateNoWindow = true;
 					startInformation.UseShellExecute = false;
-					startInformation.WorkingDirectory = RUTA_tmp;
+					startInformation.WorkingDirectory = RUTA + "sismue"; // sin la barra final, que Mono no traduce en la carpeta de trabajo
 					// "e" extracts without stored paths into the working folder, sismue. "-y"
 					// answers yes to every prompt, because no window is shown for a user to reply.
 					string comandoWinRar = @"e " + archivo_arj + " -y";
