@@ -44,12 +44,16 @@ namespace WFInventario
             {
                 string _crlf = (Convert.ToChar(13)).ToString() + (Convert.ToChar(10)).ToString();
 
-                string script = @"";
+                // Like the other tables, presu is emptied (DELETE ALL + PACK) before it is filled.
+                string script = @"SET EXCLUSIVE ON " + _crlf + "USE presu " + _crlf + "DELETE ALL" + _crlf + "PACK";
 
                 // The data folder is the sismue subfolder beside the executable.
                 conDBF_VFP = new OleDbConnection("Provider=VFPOLEDB;Data Source=" + folder_DBF + ";Extended Properties=dBASE IV");
 
                 conDBF_VFP.Open();
+                OleDb_CMD = new OleDbCommand("ExecScript", conDBF_VFP) { CommandType = CommandType.StoredProcedure };
+                OleDb_CMD.Parameters.Add("myScript", OleDbType.Char).Value = script;
+                OleDb_CMD.ExecuteNonQuery();
                 
                 // leemos tabla del pc del inspector
                 string miSelect = "SELECT inciso, 0 as parpri, 0 as parpar, titulo, detalle "+

@@ -967,9 +967,39 @@ namespace System.Data.SqlServerCe
         // ---------------------------------------------------------------- result types
 
         // Types of the first SELECT's columns, as SQL Server Compact would report them.
+        // A UNION's column takes the widest numeric type of its SELECTs, as in SQL CE.
         private List<ColType> SelectListTypes(List<Tok> t)
         {
-            int sel = NextSig(t, 0);
+            List<ColType> types = SelectListTypes(t, 0);
+            int depth = 0;
+            for (int i = 0; types != null && i < t.Count; i++)
+            {
+                if (t[i].Is("(")) depth++;
+                else if (t[i].Is(")")) depth--;
+                else if (depth == 0 && t[i].Is("UNION"))
+                {
+                    int st = NextSig(t, i + 1);
+                    if (st < t.Count && t[st].Is("ALL")) st = NextSig(t, st + 1);
+                    List<ColType> otro = SelectListTypes(t, st);
+                    if (otro == null || otro.Count != types.Count) return types;
+                    for (int c = 0; c < types.Count; c++) types[c] = Wider(types[c], otro[c]);
+                }
+            }
+            return types;
+        }
+
+        private static ColType Wider(ColType a, ColType b)
+        {
+            if (!a.IsNumeric || !b.IsNumeric) return a.Kind == ColKind.Unknown ? b : a;
+            if (a.Kind == ColKind.Float || b.Kind == ColKind.Float) return new ColType(ColKind.Float, -1);
+            if (a.Kind == ColKind.Decimal || b.Kind == ColKind.Decimal)
+                return new ColType(ColKind.Decimal, Math.Max(a.Kind == ColKind.Decimal ? a.Scale : 0, b.Kind == ColKind.Decimal ? b.Scale : 0));
+            return a.Kind == ColKind.BigInt || b.Kind == ColKind.BigInt ? new ColType(ColKind.BigInt, 0) : a;
+        }
+
+        private List<ColType> SelectListTypes(List<Tok> t, int desde)
+        {
+            int sel = NextSig(t, desde);
             if (sel >= t.Count || !t[sel].Is("SELECT")) return null;
             int st = NextSig(t, sel + 1);
             if (st < t.Count && (t[st].Is("DISTINCT") || t[st].Is("ALL"))) st = NextSig(t, st + 1);

@@ -155,9 +155,9 @@ namespace WFInventario.Mantenimiento
                         log_Descripcion += " de Inmuebles";
                     }
 
-                    string DatosAdicionales = "Origen :  Org. " + Ori_Orga + " - Dep. " + Ori_Depe + " - Rep. " + Ori_Repa +
-                                              "       Destino :  Org. " + Des_Orga + " - Dep. " + Des_Depe +
-                                              " - Rep. " + Des_Repa;
+                    string DatosAdicionales = "Origen :  Org. " + Ori_Orga + " - Dep. " + tbDepeOri.Text + " - Rep. " + tbRepaOri.Text +
+                                              "       Destino :  Org. " + Des_Orga + " - Dep. " + tbDepeDes.Text +
+                                              " - Rep. " + tbRepaDes.Text;
                     // The event date is left null and only the registration time is stamped.
                     Nullable<DateTime> log_FechaEvento = null;
                     Nullable<DateTime> log_FechaAlta = DateTime.Now;
