@@ -108,7 +108,8 @@ namespace WFInventario
         /// regrabados": the rows read, the rows already in AUTOS (same repartición poseedora, nume
         /// and auto), the rows not loaded (written to ERRORAUT, or refused by the database and
         /// logged in EVENTOS) and the existing rows rewritten. p_Duplicados "S" rewrites the
-        /// existing vehicles with the shipment's data; "N" leaves them as they are.
+        /// existing vehicles with the shipment's data; "N" leaves them as they are and writes them
+        /// to ERRORAUT as "8-Registro Duplicado", as ClCargaMueb does.
         /// total is the AUTOS + ERRORAUT count the form showed before the load
         /// (FrmEnvioVehiculos:155); the rows to read are counted in autos.dbf itself.
         /// Errors that stop the whole load (the table cannot be opened or read) are thrown to the
@@ -382,6 +383,11 @@ namespace WFInventario
                         regrabados++;
                     else
                         grabarEvento(upd);
+                }
+                else
+                {
+                    rerror = "8-Registro Duplicado";
+                    GuardarErrores();
                 }
             }
             else

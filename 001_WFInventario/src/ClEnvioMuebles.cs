@@ -376,7 +376,7 @@ namespace WFInventario
         {
             DataTable resul = EMBL.ObtenerTodos(conex);
 
-            string archivoTXT = folder + @"SISMUE\EMuebles.txt";
+            string archivoTXT = folder + @"sismue\EMuebles.txt";
             if (File.Exists(archivoTXT))
             {
                 File.SetAttributes(archivoTXT, FileAttributes.Normal);

@@ -413,7 +413,7 @@ namespace WFInventario
             DataTable dtd = new DataTable();
             dtd = EVBL.ObtenerTodos(conex);
 
-            string archi = folder + "SISMUE\\EVehiculos.txt";
+            string archi = folder + "sismue\\EVehiculos.txt";
 
             if (File.Exists(archi))
             {

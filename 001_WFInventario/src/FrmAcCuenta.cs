@@ -373,8 +373,8 @@ namespace WFInventario
 			{
 			if (this.DG_ActCta.Columns[e.ColumnIndex].Name =="Editar_Cta" )
 			{
-				tbCuenta.Text =  Convert.ToString( DG_ActCta[2,currentRow].Value) ;
-				tbDetalle.Text = Convert.ToString( DG_ActCta[3,currentRow].Value) ;
+				tbCuenta.Text =  Convert.ToString( DG_ActCta["cuenta",currentRow].Value) ;
+				tbDetalle.Text = Convert.ToString( DG_ActCta["Detalle",currentRow].Value) ;
 				btActualiza.Visible=true;
 				gbCta.Visible=true;
 				accion_cfg=1;
@@ -386,7 +386,7 @@ namespace WFInventario
 					 	// The row is selected so the user can see which account the confirmation
 					 	// refers to.
 					 	DG_ActCta.Rows[currentRow].Selected = true;
-					    string CodEli =  Convert.ToString(DG_ActCta[2,currentRow].Value);
+					    string CodEli =  Convert.ToString(DG_ActCta["cuenta",currentRow].Value);
 					    DialogResult dialog = MessageBox.Show("Se Eliminará la fila Actual. ¿Desea continuar?", "Atención", MessageBoxButtons.YesNo);
 						if(dialog == DialogResult.Yes)
 						{

@@ -125,7 +125,7 @@ namespace WFInventario
                     // Narrows the grid to the clicked group: the filter persists in the field, so
                     // every later reload, including after edit or delete, shows only this group
                     // until the form is reopened.
-                    donde = " grupo_inmu =" + vNro;
+                    donde = " where grupo_inmu =" + vNro;
                     CargarDatos();
                 }
                 else if (DG_Grupo.Columns[e.ColumnIndex].Name == "Editar")

@@ -43,7 +43,7 @@ namespace WFInventario
                     case "Consulta":
                         btAgregarMarcas.Visible = false;
                         DG_ActMarcas.Columns["Editar_Ma"].Visible = false;
-                        DG_ActMarcas.Columns["Eliminar_MA"].Visible = false;
+                        DG_ActMarcas.Columns["Eliminar_Ma"].Visible = false;
                         break;
                     case "Actualiza":
                         btAgregarMarcas.Visible = false;
@@ -366,13 +366,12 @@ namespace WFInventario
             {
                 if (DG_ActMarcas.Columns[e.ColumnIndex].Name == "Editar_Ma")
                 {
-                    // Cells are read by column position, not by name, so adding or reordering grid
-                    // columns changes which values land in the edit boxes.
-                    tbCodigo.Text = Convert.ToString(DG_ActMarcas[3, currentRow].Value);
-                    tbMarca.Text = Convert.ToString(DG_ActMarcas[4, currentRow].Value);
-                    tbModelo.Text = Convert.ToString(DG_ActMarcas[5, currentRow].Value);
-                    tbGrupo.Text = Convert.ToString(DG_ActMarcas[6, currentRow].Value);
-                    tbIndDev.Text = Convert.ToString(DG_ActMarcas[7, currentRow].Value);
+                    // Cells are read by column name: the order of bound columns differs by runtime.
+                    tbCodigo.Text = Convert.ToString(DG_ActMarcas["cod", currentRow].Value);
+                    tbMarca.Text = Convert.ToString(DG_ActMarcas["marca", currentRow].Value);
+                    tbModelo.Text = Convert.ToString(DG_ActMarcas["modelo", currentRow].Value);
+                    tbGrupo.Text = Convert.ToString(DG_ActMarcas["grupo", currentRow].Value);
+                    tbIndDev.Text = Convert.ToString(DG_ActMarcas["ind_deval", currentRow].Value);
                     btActualiza.Visible = true;
                     gbMarcas.Visible = true;
                     // Setting accion_cfg to 1 makes the next Actualizar click run the UPDATE
@@ -382,7 +381,7 @@ namespace WFInventario
                 else if (DG_ActMarcas.Columns[e.ColumnIndex].Name == "Eliminar_Ma")
                 {
                     DG_ActMarcas.Rows[currentRow].Selected = true;
-                    int idMarca = Convert.ToInt32(DG_ActMarcas[2, currentRow].Value);
+                    int idMarca = Convert.ToInt32(DG_ActMarcas["idmarca", currentRow].Value);
                     DialogResult result = MessageBox.Show("Se Eliminará la fila Actual. ¿Desea continuar?", "Atención", MessageBoxButtons.YesNo);
                     if (result == DialogResult.Yes)
                     {

@@ -243,7 +243,7 @@ namespace WFInventario
                     // current filter and grid unchanged.
                     if (long.TryParse(this.vNro, NumberStyles.Integer, CultureInfo.InvariantCulture, out nroModo))
                     {
-                        this.donde = " mod_alta =" + nroModo.ToString(CultureInfo.InvariantCulture);
+                        this.donde = " where mod_alta =" + nroModo.ToString(CultureInfo.InvariantCulture);
                         CargarDatos();
                     }
                 }

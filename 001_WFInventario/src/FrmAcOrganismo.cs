@@ -178,8 +178,8 @@ namespace WFInventario
             {
                 if (DG_ActOrga.Columns[e.ColumnIndex].Name == "Editar_Org")
                 {
-                    tbOrganismo.Text = Convert.ToString(DG_ActOrga[2, this.currentRow].Value);
-                    tbNombre.Text = Convert.ToString(DG_ActOrga[3, this.currentRow].Value);
+                    tbOrganismo.Text = Convert.ToString(DG_ActOrga["ORG", this.currentRow].Value);
+                    tbNombre.Text = Convert.ToString(DG_ActOrga["NOMBRE", this.currentRow].Value);
                     btAgregarOrga.Visible = false;
                     btActualiza.Visible = true;
                     gbRepa.Visible = true;
@@ -192,7 +192,7 @@ namespace WFInventario
                     // The row is selected before the prompt so the user can see which row will be
                     // removed.
                     DG_ActOrga.Rows[currentRow].Selected = true;
-                    string reg = Convert.ToString(DG_ActOrga[2, this.currentRow].Value);
+                    string reg = Convert.ToString(DG_ActOrga["ORG", this.currentRow].Value);
                     DialogResult dialogResult = MessageBox.Show("Se Eliminará la fila Actual. ¿Desea continuar?", "Atención", MessageBoxButtons.YesNo);
                     if (dialogResult == DialogResult.Yes)
                     {

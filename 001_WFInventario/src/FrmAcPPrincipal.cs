@@ -122,14 +122,14 @@ namespace WFInventario
                     //Edicion de la partida PRINCIPAL 
                     else if (DG_Principal.Columns[e.ColumnIndex].Name == "Editar_Pri")
                     {
-                        // The inciso combo is loaded before carga_cbInDat, which looks the inciso
-                        // text up among that combo's items.
+                        // The inciso combo and tbIncDat are filled before carga_cbInDat, which looks
+                        // the inciso text up among that combo's items.
                         LoadCbIncisoDat();
+                        tbIncDat.Text = vInciso;
                         carga_cbInDat();
                         lbID.Visible = true;
                         tbID.Visible = true;
                         tbID.Text = vId;
-                        tbIncDat.Text = vInciso;
                         tbPriDat.Text  = vPrincipal;
                         tbTituDat.Text = vTitulo;
                         tbDetaDat.Text = vDetalle;
@@ -386,14 +386,14 @@ namespace WFInventario
         private void btActualiza_Click(object sender, EventArgs e)
         {
             string cargado = "N";
-            if (cbIncDat.Text == null)
+            if (cbIncDat.Text == "")
             { 
                 MessageBox.Show("Ingresar Inciso", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 cbIncDat.Focus();
             }
             else
             {
-                if (tbPriDat.Text == null)
+                if (tbPriDat.Text == "")
                 {
                     MessageBox.Show("Ingresar Par. Principal", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     tbPriDat.Focus();
@@ -401,7 +401,7 @@ namespace WFInventario
                 else
                 {
                     
-                        if (tbTituDat == null)
+                        if (tbTituDat.Text == "")
                         {
                             MessageBox.Show("Ingresar Titulo", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             tbTituDat.Focus();

@@ -236,7 +236,7 @@ namespace WFInventario
                     // Clicking the number narrows the grid to that plant through the filter passed
                     // to GetGridPlanta. Later reloads in this form keep the filter, because donde
                     // is not reset here.
-                    donde = " planta =" + vNro;
+                    donde = " where planta =" + vNro;
                     CargarDatos();
                 }
                 else if (DG_Planta.Columns[e.ColumnIndex].Name == "Editar")

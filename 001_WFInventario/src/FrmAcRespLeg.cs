@@ -252,8 +252,8 @@ namespace WFInventario
                     {
                         // The filter is built as SQL text, so the value is first parsed as a long
                         // and printed with the invariant culture; any non-numeric cell leaves the
-                        // filter and grid unchanged. Example: "  42 " becomes " resp_leg =42".
-                        donde = " resp_leg =" + nroFiltro.ToString(CultureInfo.InvariantCulture);
+                        // filter and grid unchanged. Example: "  42 " becomes " where resp_leg =42".
+                        donde = " where resp_leg =" + nroFiltro.ToString(CultureInfo.InvariantCulture);
                         CargarDatos();
                     }
                 }

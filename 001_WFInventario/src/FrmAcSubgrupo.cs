@@ -242,7 +242,7 @@ namespace WFInventario
                         // long reaches it; rendering it with the invariant culture keeps the
                         // digits free of group separators. Once set, donde stays in force for
                         // every later reload until the form is reopened.
-                        donde = " sub_grupo =" + nroFiltro.ToString(CultureInfo.InvariantCulture);
+                        donde = " where sub_grupo =" + nroFiltro.ToString(CultureInfo.InvariantCulture);
                         CargarDatos();
                     }
                 }

@@ -215,10 +215,9 @@ namespace WFInventario
             {
                 if (DG_ActUsos.Columns[e.ColumnIndex].Name == "Editar_Uso")
                 {
-                    // Reads cells by column position, not by name, so adding or reordering grid
-                    // columns changes what lands in the edit fields.
-                    tbCodigo.Text = Convert.ToString(DG_ActUsos[2, currentRow].Value);
-                    tbDetalle.Text = Convert.ToString(DG_ActUsos[3, currentRow].Value);
+                    // Cells are read by column name: the order of bound columns differs by runtime.
+                    tbCodigo.Text = Convert.ToString(DG_ActUsos["cod", currentRow].Value);
+                    tbDetalle.Text = Convert.ToString(DG_ActUsos["Detalle", currentRow].Value);
                     btActualiza.Visible = true;
                     gbUsos.Visible = true;
                     accion_cfg = 1; // accion modificar
@@ -226,7 +225,7 @@ namespace WFInventario
                 else if (DG_ActUsos.Columns[e.ColumnIndex].Name == "Eliminar_Uso")
                 {
                     DG_ActUsos.Rows[currentRow].Selected = true;
-                    string codigo = Convert.ToString(DG_ActUsos[2, currentRow].Value);
+                    string codigo = Convert.ToString(DG_ActUsos["cod", currentRow].Value);
                     DialogResult respuesta = MessageBox.Show("Se Eliminará la fila Actual. ¿Desea continuar?", "Atención",
                   MessageBoxButtons.YesNo);
                     if (respuesta == DialogResult.Yes)

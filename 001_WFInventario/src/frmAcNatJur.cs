@@ -232,7 +232,7 @@ namespace WFInventario
                         // filter text, so any non-numeric cell value is ignored. The filter stays
                         // in donde, and every later CargarDatos call, including the reloads after
                         // saves and deletes, keeps showing just that one number.
-                        donde = " nat_juri =" + nroFiltro.ToString(CultureInfo.InvariantCulture);
+                        donde = " where nat_juri =" + nroFiltro.ToString(CultureInfo.InvariantCulture);
                         CargarDatos();
                     }
                 }

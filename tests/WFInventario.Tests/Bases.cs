@@ -22,8 +22,14 @@ namespace WFInventario.Tests
         {
             // En el programa appSettings se lee y se graba en el mismo WFInventario.exe.config;
             // bajo el anfitrión de pruebas se hace que lea el archivo en el que graba.
-            AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath);
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", config.FilePath);
             Program.RefrescarConfiguracion();
+            // Las claves que trae App.config, con el usuario que firma los EVENTOS de las pruebas.
+            config.AppSettings.Settings.Remove("Usuario");
+            config.AppSettings.Settings.Add("Usuario", "PRUEBA");
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
         }
 
         /// <summary>Primer arranque: borra las bases y las crea vacías.</summary>

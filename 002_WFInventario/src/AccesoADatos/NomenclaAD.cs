@@ -202,7 +202,8 @@ namespace WFInventario.Logica
             SqlCeCommand comm = new SqlCeCommand(sql, conex);
             int maximo;
 
-            maximo = Convert.ToInt32(comm.ExecuteScalar());
+            object max = comm.ExecuteScalar();
+            maximo = max == DBNull.Value ? 0 : Convert.ToInt32(max);
 
             return maximo;
         }
