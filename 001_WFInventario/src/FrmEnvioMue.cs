@@ -66,13 +66,24 @@ namespace WFInventario {
                     break;
             }
 
-            // "M" triggers reception when the form loads. With "C" nothing is loaded at startup.
+            // "M" triggers reception when the form loads. With "C" the shipment already received
+            // in sismue is counted, for the Rector to process.
             if (Gmenu == "M")
             {
                 RecepciónDeEnvio();
             }
             if (Gmenu == "C")
             {
+                folder = AppDomain.CurrentDomain.BaseDirectory;
+                folder_DBF = folder + "sismue";
+                try
+                {
+                    ContarOriginales();
+                }
+                catch (OleDbException ex)
+                {
+                    MessageBox.Show("No hay un envío recibido para controlar: " + ex.Message, "ATENCION", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
             }
 
         }
