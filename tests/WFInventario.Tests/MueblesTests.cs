@@ -150,6 +150,10 @@ namespace WFInventario.Tests
                 File.Copy(primero, Path.Combine(Envios.Sismue, "muebles.dbf"), true);
                 Cargar(cn, "N");
                 File.Copy(segundo, Path.Combine(Envios.Sismue, "muebles.dbf"), true);
+                // Muebles ▸ Control de envíos (Rector) abre la pantalla con el envío ya recibido contado.
+                Pantalla rector = new Pantalla(new FrmEnvioMue(cn, "C"));
+                Assert.Equal("5", rector.Control<Label>("lbMuebles").Text);
+                rector.Form.Close();
                 Assert.Equal("5,4,2,0,0", Cargar(cn, "N", "C"));
                 Assert.Equal(new[] { "010003 99 - No existe / Cambiaron Datos ", "7 99 - No existe / Cambiaron Datos " },
                     Filas(cn, "SELECT nume_mueb + ' ' + error FROM ERRORMUE ORDER BY nume_mueb"));
