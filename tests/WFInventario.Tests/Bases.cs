@@ -10,7 +10,8 @@ using Xunit;
 namespace WFInventario.Tests
 {
     /// <summary>
-    /// Bases de prueba en la carpeta del ejecutable, creadas y validadas como en Program.Main.
+    /// Bases de prueba junto a la carpeta base del dominio (que bajo el anfitrión de pruebas no
+    /// termina en barra, y el código le suma el nombre igual), creadas y validadas como en Program.Main.
     /// </summary>
     public static class Bases
     {
