@@ -52,16 +52,7 @@ namespace WFInventario
         {
             int numero = objMDB.MaximoID_Resp() + 1;
             string destino = Path.Combine(carpeta, "SISMUE_" + numero + ".sdf");
-            bool abierta = conex.State == ConnectionState.Open;
-            if (abierta) conex.Close();
-            try
-            {
-                File.Copy(archSismue, destino, true);
-            }
-            finally
-            {
-                if (abierta) conex.Open();
-            }
+            CopiarConConexionCerrada(archSismue, destino);
             objMDB.InsertaRespaldo(numero, DateTime.Now.ToString(), System.Configuration.ConfigurationManager.AppSettings.Get("Usuario") ?? "", destino);
             return destino;
         }
@@ -71,11 +62,19 @@ namespace WFInventario
         /// </summary>
         public void Restaurar(string respaldo)
         {
+            CopiarConConexionCerrada(respaldo, archSismue);
+        }
+
+        /// <summary>
+        /// Copia con la conexión SISMUE cerrada, y la vuelve a abrir si estaba abierta.
+        /// </summary>
+        private void CopiarConConexionCerrada(string origen, string destino)
+        {
             bool abierta = conex.State == ConnectionState.Open;
             if (abierta) conex.Close();
             try
             {
-                File.Copy(respaldo, archSismue, true);
+                File.Copy(origen, destino, true);
             }
             finally
             {

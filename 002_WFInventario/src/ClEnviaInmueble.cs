@@ -521,7 +521,7 @@ namespace WFInventario
 
 			//Con esto tomo la ruta donde está mi aplicación...
 			string RUTA = AppDomain.CurrentDomain.BaseDirectory;
-			string RUTA_tmp = RUTA + @"sismue\";
+			string RUTA_tmp = RUTA + "sismue"; // sin la barra final, que Mono no traduce en la carpeta de trabajo
 			string nombre_arj = RUTA + @"sismue\" + archivo_arj;
 
 
@@ -569,7 +569,7 @@ namespace WFInventario
 					ProcessStartInfo startInformation = new ProcessStartInfo();
 					startInformation.CreateNoWindow = true;
 					startInformation.UseShellExecute = false;
-					startInformation.WorkingDirectory = RUTA + "sismue"; // sin la barra final, que Mono no traduce en la carpeta de trabajo
+					startInformation.WorkingDirectory = RUTA_tmp;
 					// "e" extracts without stored paths into the working folder, sismue. "-y"
 					// answers yes to every prompt, because no window is shown for a user to reply.
 					string comandoWinRar = @"e " + archivo_arj + " -y";

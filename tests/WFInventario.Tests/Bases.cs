@@ -23,12 +23,18 @@ namespace WFInventario.Tests
         {
             // En el programa appSettings se lee y se graba en el mismo WFInventario.exe.config;
             // bajo el anfitrión de pruebas se hace que lea el archivo en el que graba.
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", config.FilePath);
+            AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath);
             Program.RefrescarConfiguracion();
             // Las claves que trae App.config, con el usuario que firma los EVENTOS de las pruebas.
-            config.AppSettings.Settings.Remove("Usuario");
-            config.AppSettings.Settings.Add("Usuario", "PRUEBA");
+            Configurar("Usuario", "PRUEBA");
+        }
+
+        /// <summary>Graba una clave de appSettings como lo hacen Program y FrmAcEjercicio.</summary>
+        public static void Configurar(string clave, string valor)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove(clave);
+            config.AppSettings.Settings.Add(clave, valor);
             config.Save(ConfigurationSaveMode.Modified);
             ConfigurationManager.RefreshSection("appSettings");
         }

@@ -192,7 +192,7 @@ namespace WFInventario.Tests
 
         private static Pantalla Enviar(SqlCeConnection cn, string org, string destino)
         {
-            SistemaTests.Configurar("TipoUsuario", "Actualiza");
+            Bases.Configurar("TipoUsuario", "Actualiza");
             try
             {
                 using (new Dialogos(destino))
@@ -205,7 +205,7 @@ namespace WFInventario.Tests
             }
             finally
             {
-                SistemaTests.Configurar("TipoUsuario", "Administra");
+                Bases.Configurar("TipoUsuario", "Administra");
             }
         }
 

@@ -69,14 +69,14 @@ namespace WFInventario.Tests
         public void UnUsuarioDeConsultaNoPuedeModificarUsuarios()
         {
             Bases.Nuevas();
-            Configurar("TipoUsuario", "Consulta");
+            Bases.Configurar("TipoUsuario", "Consulta");
             using (SqlCeConnection cn = Bases.Abrir(Bases.ConStrMaster))
             {
                 Pantalla p = AbrirUsuarios(cn);
                 Assert.False(p.Control<Button>("btAgregarUsr").Visible);
                 Assert.False(p.Control<DataGridView>("DG_Usuarios").Columns["Eliminar_Usr"].Visible);
             }
-            Configurar("TipoUsuario", "Administra");
+            Bases.Configurar("TipoUsuario", "Administra");
         }
 
         [Fact]
@@ -125,21 +125,12 @@ namespace WFInventario.Tests
         public void ElEjercicioGuardadoSeMuestraAlVolverAAbrir()
         {
             Bases.Nuevas();
-            Configurar("Ejercicio", "2025");
+            Bases.Configurar("Ejercicio", "2025");
             Pantalla p = new Pantalla(new Mantenimiento.FrmAcEjercicio());
             Assert.Equal("2025", p.Control<TextBox>("tbEjActual").Text);
             p.Texto("tbEjNuevo", "2026");
             p.Evento("btActUsr_Click");
             Assert.Equal("2026", new Pantalla(new Mantenimiento.FrmAcEjercicio()).Control<TextBox>("tbEjActual").Text);
-        }
-
-        public static void Configurar(string clave, string valor)
-        {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove(clave);
-            config.AppSettings.Settings.Add(clave, valor);
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
         }
     }
 }

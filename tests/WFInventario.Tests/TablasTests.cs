@@ -13,7 +13,7 @@ namespace WFInventario.Tests
         private static SqlCeConnection Nueva(params string[] sentencias)
         {
             Bases.Nuevas();
-            SistemaTests.Configurar("TipoUsuario", "Administra");
+            Bases.Configurar("TipoUsuario", "Administra");
             SqlCeConnection cn = Bases.Abrir(Bases.ConStr);
             foreach (string s in sentencias)
                 new SqlCeCommand(s, cn).ExecuteNonQuery();
@@ -426,7 +426,7 @@ namespace WFInventario.Tests
         {
             using (SqlCeConnection cn = Nueva("INSERT INTO respaldo_legal (resp_leg, descripcion) VALUES (1, 'ESCRITURA')"))
             {
-                SistemaTests.Configurar("TipoUsuario", "Consulta");
+                Bases.Configurar("TipoUsuario", "Consulta");
                 try
                 {
                     Pantalla mar = new Pantalla(new FrmAcMarcas(cn));
@@ -444,7 +444,7 @@ namespace WFInventario.Tests
                 }
                 finally
                 {
-                    SistemaTests.Configurar("TipoUsuario", "Administra");
+                    Bases.Configurar("TipoUsuario", "Administra");
                 }
             }
         }
