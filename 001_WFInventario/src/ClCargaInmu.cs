@@ -15,10 +15,11 @@ namespace WFInventario
     /// <summary>
     /// Migración por única vez de inmuebles a la tabla INMUEBLES: desde la tabla movim.dbf del
     /// SISINMUE anterior (cargaINMU) o desde una planilla Inmueble.xls con las columnas de
-    /// Inmu_exel (cargaINMUexel). Cada registro se graba con PISOS = '' si está bien o 'ER' si
-    /// no pasa la validación de FrmCorrigeGrupoInmuErr, para corregirlo después con ese
+    /// Inmu_exel (cargaINMUexel). Lo de movim.dbf se graba con PISOS = 'VI', los registros viejos
+    /// que FrmTraInmuebles cuenta y borra. Lo de la planilla se graba con PISOS = '' si está bien
+    /// o 'ER' si no pasa la validación de FrmCorrigeGrupoInmuErr, para corregirlo después con ese
     /// formulario. Ambos devuelven "originales,existentes,errores,grabados": leídos del origen,
-    /// buenos que quedan en la tabla, grabados con 'ER' y grabados buenos.
+    /// buenos que quedan en la tabla, que no pasan la validación y que la pasan.
     /// </summary>
     public class ClCargaInmu
     {
@@ -32,6 +33,7 @@ namespace WFInventario
         private Dictionary<string, bool> existe = new Dictionary<string, bool>();
 
         private int idNROREG = 0;
+        private bool viejos = false;
         private int originales = 0;
         private int errores = 0;
         private int grabados = 0;
@@ -114,6 +116,7 @@ namespace WFInventario
         public string cargaINMU(SqlCeConnection conex, string folder, int idInicio)
         {
             Empezar(conex, idInicio);
+            viejos = true;
             OleDbConnection conDBF = null;
             try
             {
@@ -250,6 +253,7 @@ namespace WFInventario
         {
             conex = conexion;
             originales = 0; errores = 0; grabados = 0;
+            viejos = false;
             existe.Clear();
 
             SqlCeCommand maximo = new SqlCeCommand("SELECT MAX(idNROREG) FROM INMUEBLES", conex);
@@ -308,7 +312,7 @@ namespace WFInventario
 
             idNROREG++;
             cmdInsert.Parameters["@idNROREG"].Value = idNROREG;
-            cmdInsert.Parameters["@PISOS"].Value = esError ? "ER" : "";
+            cmdInsert.Parameters["@PISOS"].Value = viejos ? "VI" : esError ? "ER" : "";
             for (int i = 0; i < Cant; i++)
                 cmdInsert.Parameters["@" + Columna[i]].Value = valor[i] ?? DBNull.Value;
             cmdInsert.ExecuteNonQuery();

@@ -76,6 +76,7 @@ namespace WFInventario {
             {
                 folder = AppDomain.CurrentDomain.BaseDirectory;
                 folder_DBF = folder + "sismue";
+                GbMuebles.Visible = true;
                 try
                 {
                     ContarOriginales();

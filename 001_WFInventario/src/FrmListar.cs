@@ -222,7 +222,7 @@ namespace WFInventario
 
                 //Calcula el total de registros
                 InmueblesBL ele = new InmueblesBL();
-                // This count decides only whether the Completo and Reducido listings open. Resumen
+                // This count decides only whether the Completo, Analítico and Reducido listings open. Resumen
                 // and Indice open their preview even when no rows match.
                 total = ele.ContarSelecc(conex, donde2);
 
@@ -234,6 +234,23 @@ namespace WFInventario
                         try
                         {
                             FrmPrintViewIn form = new FrmPrintViewIn("Rp_InmueListComp.rdlc", DT, comenta, conex, subt, salida);
+                            form.ShowDialog();
+                            this.Cursor = System.Windows.Forms.Cursors.Default;
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("Error: " + ex.ToString(), "Error de Tiempo de Ejecucion", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                    }
+                }
+                else if (rbAnalitico.Checked)
+                {
+                    if (total == 0) MessageBox.Show("No hay datos para imprimir con el filtro actual", "Atención", MessageBoxButtons.OK);
+                    else 
+                    {
+                        try
+                        {
+                            FrmPrintViewIn form = new FrmPrintViewIn("Rp_InmueListAnal.rdlc", DT, comenta, conex, subt, salida);
                             form.ShowDialog();
                             this.Cursor = System.Windows.Forms.Cursors.Default;
                         }

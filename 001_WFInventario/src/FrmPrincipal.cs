@@ -77,6 +77,14 @@ namespace WFInventario
                 MessageBox.Show("Vaciar tablas de muebles: " + new ClVaciarTabMue().vaciarTabMue(cnn), "ATENCION", MessageBoxButtons.OK);
         }
 
+        private void mnuFicha_Click(object sender, EventArgs e)
+        {
+            // La ficha digital del bien (FrmListar modo 3) de un solo registro, por su número.
+            int n;
+            if (int.TryParse(Microsoft.VisualBasic.Interaction.InputBox("Número de registro", "Ficha digital del Bien", ""), out n))
+                new FrmListar(cnn, "WHERE i.idnroreg = " + n, 3).Show();
+        }
+
         private void mnuSalir_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -140,6 +148,7 @@ namespace WFInventario
                 Item("Ver datos de envío", delegate { new ClEnvioVehiculos().VerDatosEnvio(cnn); })));
             this.menuPrincipal.Items.Add(Menu("Inmuebles",
                 Pantalla("Listados", c => new FrmListar(c, "", 2)),
+                Item("Ficha digital del Bien", mnuFicha_Click),
                 Pantalla("Codificar por grupo", c => new FrmCorrigeGrupoInmuErr(c)),
                 Pantalla("Envío", c => new FrmSelOrgaEnvio(c)),
                 Pantalla("Consulta de envío", c => new FrmConEnvioInmueble(c)),

@@ -21,14 +21,16 @@ namespace WFInventario.Tests
         public void Dispose() { plantillas.Dispose(); }
 
         /// <summary>
-        /// Contesta los diálogos de archivo y de carpeta con la ruta dada, y cierra el visor de
-        /// reportes anotando el reporte y sus filas.
+        /// Contesta los diálogos de archivo y de carpeta con la ruta dada, el pedido de un número
+        /// con Numero (null es cancelarlo), y cierra el visor de reportes anotando el reporte y
+        /// sus filas.
         /// </summary>
         private sealed class Dialogos : IDisposable
         {
             private readonly Timer timer = new Timer();
             public readonly List<string> Reportes = new List<string>();
             public readonly List<DataTable> Filas = new List<DataTable>();
+            public string Numero;
 
             public Dialogos(string ruta)
             {
@@ -42,6 +44,12 @@ namespace WFInventario.Tests
                             Reportes.Add(Path.GetFileName((string)typeof(FrmPrintViewIn).GetField("rptact", Privado).GetValue(f)));
                             Filas.Add((DataTable)typeof(FrmPrintViewIn).GetField("lst", Privado).GetValue(f));
                             f.Close();
+                            return;
+                        }
+                        if (f.GetType() == typeof(Form))
+                        {
+                            f.Controls.OfType<TextBox>().Single().Text = Numero;
+                            f.DialogResult = Numero == null ? DialogResult.Cancel : DialogResult.OK;
                             return;
                         }
                         FieldInfo duenio = f.GetType().GetField("owner", Privado);
@@ -122,7 +130,7 @@ namespace WFInventario.Tests
         // ---- Migración, codificación, consulta y listados ------------------------------------
 
         [Fact]
-        public void MigrarMovimDbfGrabaCadaCampoYMarcaLosErroneos()
+        public void MigrarMovimDbfGrabaCadaCampoComoVIYAlRepetirlaReemplazaLoMigrado()
         {
             string legado = Dbf.Temporal();
             Dbf.Escribir(Path.Combine(legado, "movim.dbf"), new[] { "NROREG,N,6", "FEC_MOVI,D,8", "POSEEDOR,C,5", "DPT,C,5", "DIST,C,5", "DISTRITO,C,20",
@@ -138,7 +146,7 @@ namespace WFInventario.Tests
                 Pantalla p = new Pantalla(new FrmTraInmuebles(cn, "I"));
                 p.Evento("btCargaMue_Click");
                 Assert.Equal("3|2|1", p.Control<Label>("lbOriginal").Text + "|" + p.Control<Label>("lbErrores").Text + "|" + p.Control<Label>("lbGrabados").Text);
-                Assert.Equal("1:,2:ER,3:ER", Marcas(cn));
+                Assert.Equal("1:VI,2:VI,3:VI", Marcas(cn));
 
                 DataRow f = Fila(cn, 1);
                 Assert.Equal(new DateTime(2010, 5, 23), f["FECH_MOVI"]);
@@ -149,11 +157,18 @@ namespace WFInventario.Tests
                 DataRow f3 = Fila(cn, 3);
                 Assert.True(f3["DIST"] is DBNull);
                 Assert.Equal("VILLA NUEVA", f3["DISTRITO"]);
+
+                // Reabierta, la pantalla cuenta lo migrado, y cargar de nuevo lo borra antes.
+                p = new Pantalla(new FrmTraInmuebles(cn, "I"));
+                Assert.Equal("3", p.Control<Label>("lbInmuebles").Text);
+                p.Evento("btCargaMue_Click");
+                Assert.Contains(p.Avisos, a => a.Contains("tiene 3 registros, ¿los borra"));
+                Assert.Equal("1:VI,2:VI,3:VI", Marcas(cn));
             }
         }
 
         [Fact]
-        public void MigrarInmuebleXlsBorraLoAnteriorYGrabaLasColumnasDeLaPlanilla()
+        public void MigrarInmuebleXlsBorraLoAnteriorMenosLoVIYGrabaLasColumnasDeLaPlanilla()
         {
             string xls = Path.Combine(Dbf.Temporal(), "Inmueble.xls");
             HSSFWorkbook libro = new HSSFWorkbook();
@@ -174,12 +189,13 @@ namespace WFInventario.Tests
             using (SqlCeConnection cn = Preparar())
             using (new Dialogos(xls))
             {
-                Inmueble(cn, 1);
+                Inmueble(cn, 1, "PISOS='VI'");
+                Inmueble(cn, 2);
                 Pantalla p = new Pantalla(new FrmTraInmueblesExel(cn, "I"));
                 p.Evento("btCargaInmu_Click");
                 Assert.Contains(p.Avisos, a => a.Contains("tiene 1 registros, ¿los borra"));
                 Assert.Equal("2|1|1", p.Control<Label>("lbOriginal").Text + "|" + p.Control<Label>("lbErrores").Text + "|" + p.Control<Label>("lbGrabados").Text);
-                Assert.Equal("2:,3:ER", Marcas(cn));
+                Assert.Equal("1:VI,2:,3:ER", Marcas(cn));
 
                 DataRow f = Fila(cn, 2);
                 Assert.Equal("1|5|1|1|BELGRANO 45|111|222|333|0|OFICINAS|A", string.Join("|", f["POSEEDOR"], f["DPT"], f["DIST"], f["CIU"], f["UBIC_PARCE"], f["NROPARPROV"], f["PLAMENPROV"], f["NROPARMUNI"], f["PLAMUNI"], f["DESTINO"], f["AVAL_OPER"]));
@@ -187,6 +203,32 @@ namespace WFInventario.Tests
                 Assert.Equal(DateTime.Today, f["FECH_MOVI"]);
                 DataRow f3 = Fila(cn, 3);
                 Assert.Equal("2||VILLA NUEVA|ÑANDÚ S/N|DEPÓSITO|0", string.Join("|", f3["POSEEDOR"], f3["DIST"], f3["DISTRITO"], f3["UBIC_PARCE"], f3["DESTINO"], Convert.ToDecimal(f3["VAL_EDIFICIO"]).ToString("0.##")));
+            }
+        }
+
+        [Fact]
+        public void LaFichaDelBienSePideDesdeElMenuPorSuNumero()
+        {
+            using (SqlCeConnection cn = Preparar())
+            using (Dialogos visor = new Dialogos(""))
+            {
+                Inmueble(cn, 1, "TITULAR_2=2", "GRUPO=1");
+                Inmueble(cn, 2, "POSEEDOR=2");
+                foreach (string nada in new[] { null, "uno" })
+                {
+                    visor.Numero = nada;
+                    Envios.Menu(cn, "Inmuebles", "Ficha digital del Bien");
+                    Assert.Empty(Application.OpenForms.OfType<FrmListar>());
+                }
+                visor.Numero = "1";
+                Envios.Menu(cn, "Inmuebles", "Ficha digital del Bien");
+                Pantalla p = new Pantalla(Application.OpenForms.OfType<FrmListar>().Single());
+                p.Control<RadioButton>("rbImpresora").Checked = true;
+                p.Evento("btAceptar_Click");
+                Assert.Equal(new[] { "Rp_InmueFormuCom.rdlc" }, visor.Reportes);
+                DataRow f = visor.Filas[0].Rows.Cast<DataRow>().Single();
+                Assert.Equal("1|MINISTERIO DE EDUCACION|MINISTERIO DE SALUD|GUAYMALLEN|EDIFICIOS",
+                    string.Join("|", f["idnroreg"], f["POSEE_DESCRI"], f["TITULAR_DESCRI"], f["dpt_nom"], f["GR_DESCRI"]));
             }
         }
 
@@ -250,7 +292,7 @@ namespace WFInventario.Tests
         }
 
         [Fact]
-        public void ListadosCompletoReducidoIndiceResumenYErroresDevuelvenSusFilas()
+        public void ListadosAnaliticoCompletoReducidoIndiceResumenYErroresDevuelvenSusFilas()
         {
             using (SqlCeConnection cn = Preparar())
             using (Dialogos visor = new Dialogos(""))
@@ -259,7 +301,7 @@ namespace WFInventario.Tests
                 Inmueble(cn, 2, "DIST=9", "PISOS='ER'");
                 Inmueble(cn, 3, "POSEEDOR=2", "FL_BAJA='SI'");
                 Inmueble(cn, 4, "POSEEDOR=2", "VAL_TERRENO=100", "VAL_EDIFICIO=50");
-                foreach (string tipo in new[] { "rbCompleto", "rbReducido", "rbIndice", "rbResuMes", "rbErroneos" })
+                foreach (string tipo in new[] { "rbAnalitico", "rbCompleto", "rbReducido", "rbIndice", "rbResuMes", "rbErroneos" })
                 {
                     Pantalla p = new Pantalla(new FrmListar(cn, "", 2));
                     p.Control<RadioButton>("rbImpresora").Checked = true;
@@ -267,13 +309,14 @@ namespace WFInventario.Tests
                     p.Evento("btAceptar_Click");
                     Assert.False(p.Form.Visible);
                 }
-                Assert.Equal(new[] { "Rp_InmueListComp.rdlc", "Rp_InmueListRedu.rdlc", "Rp_InmueListIndice.rdlc", "Rp_InmueListResuMes.rdlc", "Rp_InmueListErrores.rdlc" }, visor.Reportes);
+                Assert.Equal(new[] { "Rp_InmueListAnal.rdlc", "Rp_InmueListComp.rdlc", "Rp_InmueListRedu.rdlc", "Rp_InmueListIndice.rdlc", "Rp_InmueListResuMes.rdlc", "Rp_InmueListErrores.rdlc" }, visor.Reportes);
                 Func<DataTable, string, string> col = (dt, c) => string.Join(",", dt.Rows.Cast<DataRow>().Select(r => r[c]));
                 Assert.Equal("2,1,3,4", col(visor.Filas[0], "idnroreg"));
-                Assert.Equal("MINISTERIO DE EDUCACION,MINISTERIO DE EDUCACION,MINISTERIO DE SALUD,MINISTERIO DE SALUD", col(visor.Filas[1], "POSEE_DESCRI"));
-                Assert.Equal("1 - MINISTERIO DE EDUCACION,2 - MINISTERIO DE SALUD", col(visor.Filas[2], "POSEE_DESCRI"));
-                Assert.Equal("5|GUAYMALLEN|2|1600.50|250050.00", string.Join("|", visor.Filas[3].Rows[0].ItemArray.Select(x => Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture))));
-                DataRow err = visor.Filas[4].Rows.Cast<DataRow>().Single();
+                Assert.Equal("2,1,3,4", col(visor.Filas[1], "idnroreg"));
+                Assert.Equal("MINISTERIO DE EDUCACION,MINISTERIO DE EDUCACION,MINISTERIO DE SALUD,MINISTERIO DE SALUD", col(visor.Filas[2], "POSEE_DESCRI"));
+                Assert.Equal("1 - MINISTERIO DE EDUCACION,2 - MINISTERIO DE SALUD", col(visor.Filas[3], "POSEE_DESCRI"));
+                Assert.Equal("5|GUAYMALLEN|2|1600.50|250050.00", string.Join("|", visor.Filas[4].Rows[0].ItemArray.Select(x => Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture))));
+                DataRow err = visor.Filas[5].Rows.Cast<DataRow>().Single();
                 Assert.Equal("2|1 - MINISTERIO DE EDUCACION|5 - GUAYMALLEN|9 - *** ERROR ***|1 - *** ERROR ***", string.Join("|", err["idnroreg"], err["posee_deta"], err["dpto_codi"], err["distri_deta"], err["ciud_deta"]));
             }
         }

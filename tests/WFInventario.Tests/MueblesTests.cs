@@ -150,11 +150,17 @@ namespace WFInventario.Tests
                 File.Copy(primero, Path.Combine(Envios.Sismue, "muebles.dbf"), true);
                 Cargar(cn, "N");
                 File.Copy(segundo, Path.Combine(Envios.Sismue, "muebles.dbf"), true);
-                // Muebles ▸ Control de envíos (Rector) abre la pantalla con el envío ya recibido contado.
+                // Muebles ▸ Control de envíos (Rector) abre la pantalla con el envío ya recibido contado,
+                // y Procesar con COMPARA muestra lo que da la carga.
                 Pantalla rector = new Pantalla(new FrmEnvioMue(cn, "C"));
+                Assert.True(rector.Control<Label>("lbMuebles").Visible);
                 Assert.Equal("5", rector.Control<Label>("lbMuebles").Text);
-                rector.Form.Close();
-                Assert.Equal("5,4,2,0,0", Cargar(cn, "N", "C"));
+                rector.Control<RadioButton>("rbCompara").Checked = true;
+                new Dialogos { Donde = "(org >= 0) " }.Durante(() => rector.Evento("btProcesa_Click"));
+                Assert.True(rector.Control<Label>("lbErrores").Visible);
+                Assert.Equal("5,4,2,0,0", string.Join(",", new[] { "lbMuebles", "lbExisten", "lbErrores", "lbRegrabados", "lbErrSis" }.Select(l => rector.Control<Label>(l).Text)));
+                rector.Evento("btCancelCargaM_Click");
+                Assert.False(rector.Form.Visible);
                 Assert.Equal(new[] { "010003 99 - No existe / Cambiaron Datos ", "7 99 - No existe / Cambiaron Datos " },
                     Filas(cn, "SELECT nume_mueb + ' ' + error FROM ERRORMUE ORDER BY nume_mueb"));
 

@@ -649,6 +649,8 @@ namespace WFInventario.Mantenimiento
             cbOrgaDes.Text = "";
 
             LimpioCampo();
+            Ori_RepID = 0; Des_RepID = 0;
+            Ori_Orga = null; Des_Orga = null;
 
             // Setting Checked from code does not raise MouseClick, so Muebles_condi is called
             // directly to re-enable the fields.
