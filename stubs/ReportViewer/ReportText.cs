@@ -82,15 +82,22 @@ namespace Microsoft.Reporting.WinForms
             return Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(sb.ToString())).ToArray();
         }
 
-        /// <summary>Fixed-width lines: the column header (and its rule) and the data rows.</summary>
-        List<string> Table(out string header, out string rule)
+        /// <summary>Fixed-width lines: the column header (and its rule) and the data rows. Where the
+        /// columns are wider than maxChars they go in bands, each band a line of its own.</summary>
+        List<string> Table(int maxChars, out string header, out string rule)
         {
             const int MaxWidth = 40;
             var w = Columns.Select((c, i) => Math.Min(MaxWidth, Math.Max(c.Length, Rows.Count == 0 ? 0 : Rows.Max(r => r[i].Length)))).ToArray();
-            Func<string[], string> line = cells => string.Join(" ", cells.Select((c, i) =>
-                (c.Length > w[i] ? c.Substring(0, w[i] - 1) + "~" : c).PadRight(w[i]))).TrimEnd();
+            var band = new int[w.Length];
+            for (int i = 1, used = w.Length == 0 ? 0 : w[0]; i < w.Length; i++)
+            {
+                used += 1 + w[i];
+                if (used > maxChars) { band[i] = band[i - 1] + 1; used = w[i]; } else band[i] = band[i - 1];
+            }
+            Func<string[], string> line = cells => string.Join("\n", cells.Select((c, i) => new { c, i }).GroupBy(x => band[x.i])
+                .Select(g => string.Join(" ", g.Select(x => (x.c.Length > w[x.i] ? x.c.Substring(0, w[x.i] - 1) + "~" : x.c).PadRight(w[x.i]))).TrimEnd()));
             header = line(Columns);
-            rule = string.Join(" ", w.Select(n => new string('-', n)));
+            rule = line(w.Select(n => new string('-', n)).ToArray());
             return Rows.Select(line).ToList();
         }
 
@@ -98,7 +105,7 @@ namespace Microsoft.Reporting.WinForms
         public byte[] ToPdf()
         {
             string header, rule;
-            var body = Table(out header, out rule);
+            var body = Table(int.MaxValue, out header, out rule);
             var top = new List<string> { Title };
             top.AddRange(Parameters);
             top.Add("");
@@ -110,15 +117,20 @@ namespace Microsoft.Reporting.WinForms
             int maxChars = (int)((pw - 2 * Margin) / (0.6 * size));
             double leading = size * 1.25;
             int perPage = (int)((ph - 2 * Margin) / leading) - 1;   // last line: page number
+            body = Table(maxChars, out header, out rule);
+            var heads = header.Split('\n');
+            var rules = rule.Split('\n');
 
             var pages = new List<List<string>>();
             var cur = new List<string>(top);
-            Action newPage = () => { cur.Add(header); cur.Add(rule); };
+            Action newPage = () => { for (int k = 0; k < rules.Length; k++) { cur.Add(heads[k]); cur.Add(rules[k]); } };
             newPage();
             foreach (var b in body)
             {
-                if (cur.Count >= perPage) { pages.Add(cur); cur = new List<string>(); newPage(); }
-                cur.Add(b);
+                var lines = b.Split('\n').ToList();
+                if (lines.Count > 1) lines.Add("");
+                if (cur.Count + lines.Count > perPage) { pages.Add(cur); cur = new List<string>(); newPage(); }
+                cur.AddRange(lines);
             }
             pages.Add(cur);
 
