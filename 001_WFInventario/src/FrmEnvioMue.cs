@@ -77,6 +77,10 @@ namespace WFInventario {
                 folder = AppDomain.CurrentDomain.BaseDirectory;
                 folder_DBF = folder + "sismue";
                 GbMuebles.Visible = true;
+                lbExisten.Text = MBL.ObtenerTotal(conex).ToString();
+                lbErrores.Text = ERRMU.ObtenerTotal(conex).ToString();
+                lbRegrabados.Text = "0";
+                lbErrSis.Text = "0";
                 try
                 {
                     ContarOriginales();

@@ -154,7 +154,7 @@ namespace WFInventario.Tests
                 // y Procesar con COMPARA muestra lo que da la carga.
                 Pantalla rector = new Pantalla(new FrmEnvioMue(cn, "C"));
                 Assert.True(rector.Control<Label>("lbMuebles").Visible);
-                Assert.Equal("5", rector.Control<Label>("lbMuebles").Text);
+                Assert.Equal("5|4", rector.Control<Label>("lbMuebles").Text + "|" + rector.Control<Label>("lbExisten").Text);
                 rector.Control<RadioButton>("rbCompara").Checked = true;
                 new Dialogos { Donde = "(org >= 0) " }.Durante(() => rector.Evento("btProcesa_Click"));
                 Assert.True(rector.Control<Label>("lbErrores").Visible);
