@@ -82,20 +82,25 @@ namespace Microsoft.Reporting.WinForms
             return Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(sb.ToString())).ToArray();
         }
 
-        /// <summary>Fixed-width lines: the column header (and its rule) and the data rows. Where the
-        /// columns are wider than maxChars they go in bands, each band a line of its own.</summary>
-        List<string> Table(int maxChars, out string header, out string rule)
+        /// <summary>The width of each column: its longest text, at most 40.</summary>
+        int[] Widths()
         {
             const int MaxWidth = 40;
-            var w = Columns.Select((c, i) => Math.Min(MaxWidth, Math.Max(c.Length, Rows.Count == 0 ? 0 : Rows.Max(r => r[i].Length)))).ToArray();
+            return Columns.Select((c, i) => Math.Min(MaxWidth, Math.Max(c.Length, Rows.Count == 0 ? 0 : Rows.Max(r => r[i].Length)))).ToArray();
+        }
+
+        /// <summary>Fixed-width lines: the column header (and its rule) and the data rows. Where the
+        /// columns are wider than maxChars they go in bands, each band a line of its own.</summary>
+        List<string[]> Table(int[] w, int maxChars, out string[] header, out string[] rule)
+        {
             var band = new int[w.Length];
             for (int i = 1, used = w.Length == 0 ? 0 : w[0]; i < w.Length; i++)
             {
                 used += 1 + w[i];
                 if (used > maxChars) { band[i] = band[i - 1] + 1; used = w[i]; } else band[i] = band[i - 1];
             }
-            Func<string[], string> line = cells => string.Join("\n", cells.Select((c, i) => new { c, i }).GroupBy(x => band[x.i])
-                .Select(g => string.Join(" ", g.Select(x => (x.c.Length > w[x.i] ? x.c.Substring(0, w[x.i] - 1) + "~" : x.c).PadRight(w[x.i]))).TrimEnd()));
+            Func<string[], string[]> line = cells => cells.Select((c, i) => new { c, i }).GroupBy(x => band[x.i])
+                .Select(g => string.Join(" ", g.Select(x => (x.c.Length > w[x.i] ? x.c.Substring(0, w[x.i] - 1) + "~" : x.c).PadRight(w[x.i]))).TrimEnd()).ToArray();
             header = line(Columns);
             rule = line(w.Select(n => new string('-', n)).ToArray());
             return Rows.Select(line).ToList();
@@ -104,12 +109,11 @@ namespace Microsoft.Reporting.WinForms
         /// <summary>A plain PDF (A4, portrait or landscape, Courier) of the listing, paged.</summary>
         public byte[] ToPdf()
         {
-            string header, rule;
-            var body = Table(int.MaxValue, out header, out rule);
+            var w = Widths();
             var top = new List<string> { Title };
             top.AddRange(Parameters);
             top.Add("");
-            int widest = Math.Max(rule.Length, top.Concat(body).Select(s => s.Length).DefaultIfEmpty(0).Max());
+            int widest = Math.Max(w.Sum() + Math.Max(0, w.Length - 1), top.Max(s => s.Length));
             const double Margin = 36, MaxSize = 9, MinSize = 5;
             bool landscape = widest * 0.6 * MaxSize > 595 - 2 * Margin;
             double pw = landscape ? 842 : 595, ph = landscape ? 595 : 842;
@@ -117,9 +121,8 @@ namespace Microsoft.Reporting.WinForms
             int maxChars = (int)((pw - 2 * Margin) / (0.6 * size));
             double leading = size * 1.25;
             int perPage = (int)((ph - 2 * Margin) / leading) - 1;   // last line: page number
-            body = Table(maxChars, out header, out rule);
-            var heads = header.Split('\n');
-            var rules = rule.Split('\n');
+            string[] heads, rules;
+            var body = Table(w, maxChars, out heads, out rules);
 
             var pages = new List<List<string>>();
             var cur = new List<string>(top);
@@ -127,7 +130,7 @@ namespace Microsoft.Reporting.WinForms
             newPage();
             foreach (var b in body)
             {
-                var lines = b.Split('\n').ToList();
+                var lines = b.ToList();
                 if (lines.Count > 1) lines.Add("");
                 if (cur.Count + lines.Count > perPage) { pages.Add(cur); cur = new List<string>(); newPage(); }
                 cur.AddRange(lines);
