@@ -76,14 +76,9 @@ namespace WFInventario {
             {
                 folder = AppDomain.CurrentDomain.BaseDirectory;
                 folder_DBF = folder + "sismue";
-                GbMuebles.Visible = true;
-                lbExisten.Text = MBL.ObtenerTotal(conex).ToString();
-                lbErrores.Text = ERRMU.ObtenerTotal(conex).ToString();
-                lbRegrabados.Text = "0";
-                lbErrSis.Text = "0";
                 try
                 {
-                    ContarOriginales();
+                    MostrarCuentas();
                 }
                 catch (OleDbException ex)
                 {
@@ -131,16 +126,8 @@ namespace WFInventario {
                     btCargaEnvio.Enabled = true;
                     chB_Duplicados.Enabled = true;
 
-                    GbMuebles.Visible = true;
                     GbMuebles.Enabled = true;
-                    lbExisten.Text = MBL.ObtenerTotal(conex).ToString();
-                    lbErrores.Text = ERRMU.ObtenerTotal(conex).ToString();
-                    lbMuebles.Text = "0";
-                    lbRegrabados.Text = "0";
-                    lbErrSis.Text = "0";
-                    // The counters are reset to 0 before ContarOriginales fills in the shipment
-                    // totals. lbMuebles is overwritten there.
-                    ContarOriginales();
+                    MostrarCuentas();
                 }
                 else
                 {
@@ -163,6 +150,23 @@ namespace WFInventario {
             }
             
             Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Shows the group with the counts of MUEBLES and ERRORMUE and the shipment's totals, as
+        /// reception and the Rector control both open it.
+        /// </summary>
+        private void MostrarCuentas()
+        {
+            GbMuebles.Visible = true;
+            lbExisten.Text = MBL.ObtenerTotal(conex).ToString();
+            lbErrores.Text = ERRMU.ObtenerTotal(conex).ToString();
+            lbMuebles.Text = "0";
+            lbRegrabados.Text = "0";
+            lbErrSis.Text = "0";
+            // The counters are reset to 0 before ContarOriginales fills in the shipment
+            // totals. lbMuebles is overwritten there.
+            ContarOriginales();
         }
 
         private void MyForm_CloseOnStart(object sender, EventArgs e)
