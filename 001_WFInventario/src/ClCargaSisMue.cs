@@ -119,10 +119,11 @@ namespace WFInventario
                     custCMD = new OleDbCommand(consulta, conDBF);
                     custCMD.Connection = conDBF;
                     custReader = custCMD.ExecuteReader();
+                    reg = regIni - 1;
                     while (custReader.Read())
                     {
-                        // reg counts rows across all windows. Each window returns recno values in
-                        // sequence, so reg stays inside the current regIni..regFin range.
+                        // reg restarts at each window and counts its rows, so it stays inside the
+                        // current regIni..regFin range even when a window returns fewer rows.
                         reg++;
                         if (reg >= regIni && reg <= regFin)
                         {
