@@ -122,9 +122,15 @@ namespace WFInventario
                                             ProcesoInicio.WorkingDirectory = sFolder_SISMUE;
                                             // The muecopi.db? wildcard takes muecopi.dbf and its
                                             // muecopi.dbt memo file when present. EMuebles.txt is
-                                            // always listed, so a copy left from an earlier run
-                                            // can be packed even when ctaEMBL is zero.
-                                            string argumentos = "a -va -m4 enviomue.arj muecopi.db? EMuebles.txt -y ";
+                                            // listed only when ctaEMBL is not zero, and an archive
+                                            // left from an earlier run is removed first.
+                                            string oldArj = sFolder_SISMUE + @"\enviomue.arj";
+                                            if (File.Exists(oldArj))
+                                            {
+                                                File.SetAttributes(oldArj, FileAttributes.Normal);
+                                                File.Delete(oldArj);
+                                            }
+                                            string argumentos = "a -va -m4 enviomue.arj muecopi.db? " + (ctaEMBL != 0 ? "EMuebles.txt " : "") + "-y ";
                                             ProcesoInicio.Arguments = argumentos;
                                             ProcesoInicio.WindowStyle = ProcessWindowStyle.Hidden;
                                             try
@@ -137,10 +143,12 @@ namespace WFInventario
                                             catch (Win32Exception ex)
                                             {
                                                 MessageBox.Show(ex.Message + " *** " + argumentos, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                                logError = "Err";
+                                                sMensaje = ex.Message;
+                                                exito = false;
+                                                continue;
                                             }
-                                            // The copy runs even when arj failed to start. Then it
-                                            // copies whatever enviomue.arj is already in sismue,
-                                            // or throws FileNotFoundException if there is none.
+                                            // The copy runs only when arj was started.
                                             string oldFilNam = sFolder_SISMUE + @"\enviomue.arj";
                                             FileInfo myFileInfo = new FileInfo(oldFilNam);
 
@@ -520,8 +528,8 @@ namespace WFInventario
 
         }
         /// <summary>
-        /// Clears SISMUE, then loads a picked enviomue.arj into it. cargaSisMue runs even if
-        /// CargaDatosEnvio returned "N".
+        /// Loads a picked enviomue.arj into SISMUE, clearing it first. Nothing is cleared or
+        /// loaded if CargaDatosEnvio returned "N".
         /// </summary>
         public string CargaDatosEnvio_Solo(SqlCeConnection conexion)
         {
@@ -529,7 +537,6 @@ namespace WFInventario
             try
             {
                 SisMueBL sbl = new SisMueBL();
-                sbl.LimpiarSISMUE(conex);
                 folder = AppDomain.CurrentDomain.BaseDirectory;
                 folder_DBF = folder + @"sismue";
                 ClComunesBL cl = new ClComunesBL();
@@ -544,6 +551,8 @@ namespace WFInventario
                 if (archEnv1 == "enviomue.arj")
                 {
                     string ok = CargaDatosEnvio(resultado, folder_DBF);
+                    if (ok == "N") return "NO";
+                    sbl.LimpiarSISMUE(conex);
                     ClCargaSisMue clcarga = new ClCargaSisMue();
                     clcarga.cargaSisMue(conex, folder_DBF);
                     return "OK";
