@@ -126,16 +126,21 @@ namespace WFInventario
                                             // ARJ
 
                                             string filename = "arj.exe";
+                                            string archiPrevio = folder1 + "\\envioaut.arj";
+                                            if (File.Exists(archiPrevio))
+                                            {
+                                                File.SetAttributes(archiPrevio, FileAttributes.Normal);
+                                                File.Delete(archiPrevio);
+                                            }
 
                                             ProcessStartInfo startInfo = new ProcessStartInfo(filename);
                                             startInfo.CreateNoWindow = true;
                                             startInfo.UseShellExecute = false;
                                             startInfo.WorkingDirectory = folder1;
                                             // The "?" wildcard picks up both autocopi.dbf and
-                                            // autocopi.dbt; EVehiculos.txt is listed even when it
-                                            // was not regenerated, so a stale copy left in sismue
-                                            // from an earlier run would be packed too.
-                                            string args = "a -va -m4 envioaut.arj autocopi.db? EVehiculos.txt -y ";
+                                            // autocopi.dbt; EVehiculos.txt is listed only when it
+                                            // was regenerated above.
+                                            string args = "a -va -m4 envioaut.arj autocopi.db? " + (Total != 0 ? "EVehiculos.txt " : "") + "-y ";
 
                                             startInfo.Arguments = args;
                                             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -150,13 +155,15 @@ namespace WFInventario
                                             catch (Win32Exception Ex)
                                             {
                                                 MessageBox.Show(Ex.Message + " *** " + args, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                                Continuar = false;
+                                                resUlt = "Err";
+                                                errDesc = Ex.Message;
+                                                continue;
                                             }
 
 
                                             // The archive is built inside sismue and then copied
-                                            // out; if arj.exe failed to start, this copies
-                                            // whatever envioaut.arj was already in sismue, or
-                                            // throws if none exists.
+                                            // out.
                                             string archiOrigen = folder1 + "\\envioaut.arj";
 
                                             FileInfo dfile = new FileInfo(archiOrigen);
@@ -580,9 +587,8 @@ namespace WFInventario
 
 
                     ClEnvioVehiculos objEnvio = new ClEnvioVehiculos();
-                    // The result of CargaDatosEnvio is ignored, so the review form opens even if
-                    // no data file was extracted.
-                    objEnvio.CargaDatosEnvio(resultado, fold);
+                    if (objEnvio.CargaDatosEnvio(resultado, fold) == "N")
+                        return;
 
                     FrmConEnvioVehiculos f = new FrmConEnvioVehiculos(conex);
                     f.Show();
@@ -645,7 +651,8 @@ namespace WFInventario
 
 
                     ClEnvioVehiculos objEnvio = new ClEnvioVehiculos();
-                    objEnvio.CargaDatosEnvio(resultado, fold);
+                    if (objEnvio.CargaDatosEnvio(resultado, fold) == "N")
+                        return "NO";
 
 
 
