@@ -224,7 +224,16 @@ namespace WFInventario
                     // The existence count decides the branch below: an edit needs exactly an
                     // existing group, an add needs none. Both read the same value taken before
                     // either statement runs.
-                    resultado = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                    try
+                    {
+                        resultado = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Error: " + ex.ToString(), "Error de Tiempo de Ejecucion", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        tbNro.Focus();
+                        return;
+                    }
                     // Added after the count query has run, so @descri is only bound for the update
                     // or insert that follows; @nro stays bound from the count.
                     cmd.Parameters.AddWithValue("@descri", tbDetalle.Text);
