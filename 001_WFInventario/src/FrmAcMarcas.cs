@@ -372,6 +372,7 @@ namespace WFInventario
                     tbModelo.Text = Convert.ToString(DG_ActMarcas["modelo", currentRow].Value);
                     tbGrupo.Text = Convert.ToString(DG_ActMarcas["grupo", currentRow].Value);
                     tbIndDev.Text = Convert.ToString(DG_ActMarcas["ind_deval", currentRow].Value);
+                    tbCodigo.Enabled = false;
                     btActualiza.Visible = true;
                     gbMarcas.Visible = true;
                     // Setting accion_cfg to 1 makes the next Actualizar click run the UPDATE
