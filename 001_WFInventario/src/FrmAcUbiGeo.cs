@@ -503,6 +503,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
                     {
                         tbDisDat.Text = d.dis.ToString();
                         nDis = d.idDistrito;
+                        vID_Dis = d.idDistrito;
                     }
                     Contador += 1;
                 }
