@@ -490,11 +490,11 @@ namespace WFInventario
             // as a single number.
             if (tbNumero.Text != "" && tbNumero_hasta.Text != "")
             {
-                int num1 = Convert.ToInt32(tbNumero.Text);
-                int num2 = Convert.ToInt32(tbNumero_hasta.Text);
+                long num1;
+                long num2;
 
                 //Si el Nº hasta es menor al desde, lo intercambio
-                if (num1 > num2)
+                if (long.TryParse(tbNumero.Text, out num1) && long.TryParse(tbNumero_hasta.Text, out num2) && num1 > num2)
                 {
                     tbNumero.Text = num2.ToString();
                     tbNumero_hasta.Text = num1.ToString();
@@ -517,8 +517,8 @@ namespace WFInventario
             else
                 campo = "nroreg";
 
-            // nroreg is compared as a decimal. The other number fields are sent as text, so
-            // BETWEEN on them compares text, where "9" sorts after "10".
+            // nroreg is compared as a decimal. The other number fields are stored as text, so
+            // BETWEEN on them casts the field to a number first, keeping "9" before "10".
             if (campo == "nroreg")
             {
                 if (tbNumero.Text != "")
@@ -539,7 +539,7 @@ namespace WFInventario
                     if (tbNumero_hasta.Text == "")
                         filtro = campo + " = " + agregarParametro(OleDbType.VarChar, tbNumero.Text);
                     else
-                        filtro = campo + " BETWEEN " + agregarParametro(OleDbType.VarChar, tbNumero.Text) + " AND " + agregarParametro(OleDbType.VarChar, tbNumero_hasta.Text);
+                        filtro = "cast(" + campo + " as int) BETWEEN " + agregarParametro(OleDbType.Decimal, tbNumero.Text) + " AND " + agregarParametro(OleDbType.Decimal, tbNumero_hasta.Text);
                 }
                 else
                     if (rbRegistro.Checked == false)
