@@ -101,6 +101,7 @@ namespace WFInventario
             cbDisPri.DisplayMember = "NOMBRE";
             cbDisPri.ValueMember = "idDISTRITO";
             cbDisPri.Text = "";
+            p_LocID = "";
 
             carga_combo = 0;
         }
@@ -136,6 +137,7 @@ namespace WFInventario
             cbLocPri.DisplayMember = "NOMBRE";
             cbLocPri.ValueMember = "idDISTRITO";
             cbLocPri.Text = "";
+            p_LocID = "";
 
             carga_combo = 0;
         }
@@ -222,10 +224,8 @@ namespace WFInventario
                         encontrar = true;
                         tbLocPri.Focus();
                         DisID = dis.idDistrito;
+                        LoadComboLocalidad(DisID);
                     }
-
-                    LoadComboLocalidad(DisID);
-
                 }
                 if ((encontrar == false) && (tbDisPri.Text != ""))
                 {
@@ -240,6 +240,7 @@ namespace WFInventario
             if (!BtnCancelar.Focused)//si salgo por otro objeto que no sea el boton cancelar
             {
                 cbLocPri.Text = "";
+                p_LocID = "";
                 bool encontrar = false;
                 foreach (Enti_Mue.Localidad loca in cbLocPri.Items)
                 {
