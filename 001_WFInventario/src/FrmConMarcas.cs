@@ -72,6 +72,7 @@ namespace WFInventario
                     }
                     i++;
                 }
+                p_Cod = null;
                 LoadComboModelo(MarcaID);
             }
         }
