@@ -33,7 +33,7 @@ namespace WFInventario
 
         /// <summary>
         /// flSelect is set when a code is picked from the list and cleared when the department
-        /// changes. Aceptar accepts either this or a typed code.
+        /// or district changes. Aceptar accepts either this or a typed code.
         /// </summary>
         Boolean flSelect = false;
         /// <summary>
@@ -1177,6 +1177,7 @@ namespace WFInventario
 
                     cbCodigo.ResetText();
                     tbCodigo.ResetText();
+                    flSelect = false;
 
                     CargarDepDisLoc(0);
                     CartelDistri.Text = "...";
@@ -1244,6 +1245,7 @@ namespace WFInventario
                         cbCodigo.ResetText();
                         tbCodigo.ResetText();
 
+                        flSelect = false;
                         CargarDepDisLoc(0);
                         if (rbLocDisE.Checked)
                         {
