@@ -204,7 +204,7 @@ namespace WFInventario
                                         "' ' as nro_int, ' ' as let, 0 as numero, ' ' as pat_nueva, ' ' as nro_motor, ' ' as nro_chasis, 0 as org2, 0 as dep2, 0 as rep2, " +
                                         "' ' as reparti2, ' ' as titular, ' ' as fac_estima, 0 as preuni, 0 as devalua, ' ' as observa, null as femovim, " +
                                         "null as febaja, " +
-                                        "' ' as destino, " +
+                                        "null as fealta, " +
                                         "t.tipomovi as t_tipomovi, t.reparti1 as t_reparti1, t.dpto as t_dpto, t.dis as t_dis, t.loc as t_loc, " +
                                         "t.ubicacion as t_ubicacion, t.mod as t_mod, t.codmarca as t_codmarca, t.marca as t_marca, t.grumarca as t_grumarca, t.coduso as t_coduso, " +
                                         "t.deta_uso as t_deta_uso, t.nro_int as t_nro_int, t.let as t_let, t.numero as t_numero, t.pat_nueva as t_pat_nueva, t.nro_motor as t_nro_motor, " +
