@@ -331,12 +331,10 @@ namespace WFInventario
                     // The copy below has to wait until arj has finished writing the archive.
                     proceso.WaitForExit();
                 }
-                catch (System.ComponentModel.Win32Exception eri) { MessageBox.Show(eri.Message + " *** " + sarj, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
+                catch (System.ComponentModel.Win32Exception eri) { MessageBox.Show(eri.Message + " *** " + sarj, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Warning); return; }
                 //hasta acá el proceso arj
 
                 FileInfo fileARJ = new FileInfo(nom_DBF);
-                // This line is outside the try. If arj could not start, the archive file was not
-                // created, and the copy throws.
                 fileARJ.CopyTo(nom_PER);
 
 
