@@ -326,7 +326,7 @@ namespace WFInventario.Mantenimiento
             // 
             // BtAgregar
             // 
-            this.BtAgregar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.BtAgregar.DialogResult = System.Windows.Forms.DialogResult.None;
             this.BtAgregar.Location = new System.Drawing.Point(73, 214);
             this.BtAgregar.Name = "BtAgregar";
             this.BtAgregar.Size = new System.Drawing.Size(75, 23);
@@ -484,7 +484,7 @@ namespace WFInventario.Mantenimiento
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.BtAgregar;
+            this.CancelButton = this.CmdVolver;
             this.ClientSize = new System.Drawing.Size(294, 243);
             this.Controls.Add(this.CmdVolver);
             this.Controls.Add(this.gbAdaptar);
