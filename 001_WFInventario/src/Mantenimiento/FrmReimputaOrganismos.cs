@@ -361,6 +361,7 @@ namespace WFInventario.Mantenimiento
         private void cbRepaOri_SelectedIndexChanged(object sender, EventArgs e)
         {
             Int32 itm = 0;
+            Ori_RepID = 0;
 
             if (cbRepaOri.SelectedIndex != -1 && carga_combo == 0)
             {
@@ -532,6 +533,7 @@ namespace WFInventario.Mantenimiento
         private void cbRepaDes_SelectedIndexChanged(object sender, EventArgs e)
         {
             Int32 itm = 0;
+            Des_RepID = 0;
 
             if (cbRepaDes.SelectedIndex != -1 && carga_combo == 0)
             {
