@@ -101,20 +101,26 @@ namespace WFInventario.Muebles
         /// </summary>
         private void CargarOriginales()
         {
-            // If a statement throws, the connection is not closed here; the next Open on the same
-            // connection then fails.
+            // The connection is closed even if a statement throws, so the next Open on the same
+            // connection still works.
             conDBF.Open();
-            //contar en muebles.dbf
-            sql = "select count(*) from muebles";
-            custCMD = new OleDbCommand(sql, conDBF);  //COUNT(*)
-            custCMD.Connection = conDBF;
-            lbOriginal.Text = Convert.ToString(custCMD.ExecuteScalar());
-            //copiando------------------------------------------
-            sql = "insert into muecopi select * from muebles";
-            custCMD = new OleDbCommand(sql, conDBF);
-            custCMD.Connection = conDBF;
-            lbProcesados.Text = Convert.ToString(custCMD.ExecuteNonQuery());
-            conDBF.Close();
+            try
+            {
+                //contar en muebles.dbf
+                sql = "select count(*) from muebles";
+                custCMD = new OleDbCommand(sql, conDBF);  //COUNT(*)
+                custCMD.Connection = conDBF;
+                lbOriginal.Text = Convert.ToString(custCMD.ExecuteScalar());
+                //copiando------------------------------------------
+                sql = "insert into muecopi select * from muebles";
+                custCMD = new OleDbCommand(sql, conDBF);
+                custCMD.Connection = conDBF;
+                lbProcesados.Text = Convert.ToString(custCMD.ExecuteNonQuery());
+            }
+            finally
+            {
+                conDBF.Close();
+            }
             ContarUnidos();
         }
 
@@ -182,10 +188,17 @@ namespace WFInventario.Muebles
                         // base name. The -y switch answers every prompt, since the window is
                         // hidden and nobody could reply.
                         string pam1 = "a -va -m4 enviomue.arj muecopi.db? -y ";
+                        // An archive left in sismue by an earlier send is removed first, so arj
+                        // builds a new one instead of adding to it.
+                        if (File.Exists(folder_DBF + @"\enviomue.arj"))
+                        {
+                            File.SetAttributes(folder_DBF + @"\enviomue.arj", FileAttributes.Normal);
+                            File.Delete(folder_DBF + @"\enviomue.arj");
+                        }
                         startInfo.Arguments = pam1;
                         startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                        // If arj.exe cannot be started, only the message is shown and the copy
-                        // below still runs, using whatever enviomue.arj is already in folder_DBF.
+                        // If arj.exe cannot be started, only the message is shown and nothing is
+                        // copied.
                         try
                         {
                             // Start the process with the info we specified and wait for it to finish.
@@ -195,6 +208,7 @@ namespace WFInventario.Muebles
                         catch (System.ComponentModel.Win32Exception a)
                         {
                             MessageBox.Show(a.Message + " *** " + pam1, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            return;
                         }
                         string sourceFile = folder_DBF + @"\enviomue.arj";
                         FileInfo theSourceFile = new FileInfo(sourceFile);
