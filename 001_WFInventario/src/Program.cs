@@ -141,6 +141,8 @@ namespace WFInventario
                 {
                     MessageBox.Show("ERROR INESPERADO DEL SISTEMA => " + sqlCExc.Message, "ATENCION", MessageBoxButtons.OK);
                 }
+                Application.Exit();
+                return;
             }
             SqlCeConnection cnn = new SqlCeConnection(conStr); // SISMUE
 
