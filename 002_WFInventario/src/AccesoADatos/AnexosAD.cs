@@ -14,8 +14,8 @@ namespace WFInventario.Logica
             string str = @"SELECT mod_alta, descripcion as descripcion
                          FROM MODO_ALTA " + donde + " order by mod_alta";
             List<WFInventario.Enti_Inmu.ModoAlta> lista = new List<WFInventario.Enti_Inmu.ModoAlta>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadModAlt(reader));
@@ -35,8 +35,8 @@ namespace WFInventario.Logica
             string str = @"SELECT nat_juri, descripcion
                          FROM NATURALEZA " + donde + " order by nat_juri";
             List<WFInventario.Enti_Inmu.NatJuri> lista = new List<WFInventario.Enti_Inmu.NatJuri>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadNatJuri(reader));
@@ -56,8 +56,8 @@ namespace WFInventario.Logica
             string str = @"SELECT resp_leg, descripcion
                          FROM respaldo_legal " + donde + " order by resp_leg";
             List<WFInventario.Enti_Inmu.RespLeg> lista = new List<WFInventario.Enti_Inmu.RespLeg>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadRespLeg(reader));
@@ -77,8 +77,8 @@ namespace WFInventario.Logica
             string str = @"SELECT planta, descripcion
                          FROM planta " + donde + " order by planta";
             List<WFInventario.Enti_Inmu.Planta> lista = new List<WFInventario.Enti_Inmu.Planta>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadPlanta(reader));
@@ -98,8 +98,8 @@ namespace WFInventario.Logica
             string str = @"SELECT grupo_inmu, descripcion
                          FROM grupo " + donde + " order by grupo_inmu";
             List<WFInventario.Enti_Inmu.Grupo> lista = new List<WFInventario.Enti_Inmu.Grupo>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadGrupo(reader));
@@ -119,8 +119,8 @@ namespace WFInventario.Logica
             string str = @"SELECT sub_grupo, descripcion
                          FROM subgrupo " + donde + " order by sub_grupo";
             List<WFInventario.Enti_Inmu.SubGrupo> lista = new List<WFInventario.Enti_Inmu.SubGrupo>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadSubGrupo(reader));
@@ -139,8 +139,8 @@ namespace WFInventario.Logica
         {
             string str = @"SELECT mod_alta, CAST(mod_alta AS NVARCHAR) + ' - ' + descripcion AS descripcion FROM modo_alta ORDER BY mod_alta";
             List<WFInventario.Enti_Inmu.ModoAlta> lista = new List<WFInventario.Enti_Inmu.ModoAlta>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadModAlt(reader));
@@ -151,8 +151,8 @@ namespace WFInventario.Logica
         {
             string str = @"SELECT nat_juri, CAST(nat_juri AS NVARCHAR) + ' - ' + descripcion AS descripcion FROM naturaleza ORDER BY descripcion";
             List<WFInventario.Enti_Inmu.NatJuri> lista = new List<WFInventario.Enti_Inmu.NatJuri>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadNatJuri(reader));
@@ -163,8 +163,8 @@ namespace WFInventario.Logica
         {
             string str = @"SELECT resp_leg, CAST(resp_leg AS NVARCHAR) + ' - ' + descripcion AS descripcion FROM respaldo_legal ORDER BY resp_leg";
             List<WFInventario.Enti_Inmu.RespLeg> lista = new List<WFInventario.Enti_Inmu.RespLeg>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadRespLeg(reader));
@@ -175,8 +175,8 @@ namespace WFInventario.Logica
         {
             string str = @"SELECT planta, CAST(planta AS NVARCHAR) + ' - ' + descripcion AS descripcion FROM planta ORDER BY planta";
             List<WFInventario.Enti_Inmu.Planta> lista = new List<WFInventario.Enti_Inmu.Planta>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadPlanta(reader));
@@ -187,8 +187,8 @@ namespace WFInventario.Logica
         {
             string str = @"SELECT grupo_inmu, CAST(grupo_inmu AS NVARCHAR) + ' - ' + descripcion AS descripcion FROM grupo ORDER BY grupo_inmu";
             List<WFInventario.Enti_Inmu.Grupo> lista = new List<WFInventario.Enti_Inmu.Grupo>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadGrupo(reader));
@@ -199,8 +199,8 @@ namespace WFInventario.Logica
         {
             string str = @"SELECT sub_grupo, CAST(sub_grupo AS NVARCHAR) + ' - ' + descripcion AS descripcion FROM subgrupo ORDER BY sub_grupo";
             List<WFInventario.Enti_Inmu.SubGrupo> lista = new List<WFInventario.Enti_Inmu.SubGrupo>();
-            SqlCeCommand cmd = new SqlCeCommand(str, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
+            using (SqlCeCommand cmd = new SqlCeCommand(str, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
                 lista.Add(LoadSubGrupo(reader));
