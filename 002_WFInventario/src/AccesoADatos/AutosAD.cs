@@ -129,9 +129,9 @@ namespace WFInventario.Logica
 
         public string ActualizaCargaAut(SqlCeConnection pconex, Int32 pidAUTOS, Int32 pidREPAPOSE, Int32 pidLOCALIDAD, Int32 pidMARCA, Int32 pidREPATITU, Int32 pcoduso, string pnume, string pauto, string ptipomovi, string pfealta, Int32 pmod, string pnro_int, string plet, Int32 pnumero, string ppat_nueva, string pnro_motor, string pnro_chasis, string ptitular, string pfac_estima, decimal ppreuni, string pobserva, string pfemovim, string pfebaja, string pdestino, string pusuario)
         {
-            DateTime dfealta = Convert.ToDateTime(pfealta);
-            DateTime dfemovim = Convert.ToDateTime(pfemovim);
-            DateTime dfebaja = Convert.ToDateTime(pfebaja);
+            DateTime dfealta = DateTime.MinValue;
+            DateTime dfemovim = DateTime.MinValue;
+            DateTime dfebaja = DateTime.MinValue;
             string r_preuni = ppreuni.ToString().Replace(",", ".");
             string sql;
             sql = "INSERT INTO autos " + "(idAUTOS,idREPAPOSE,idLOCALIDAD, " + "idMARCA,idREPATITU, " + "coduso,nume,auto,tipomovi,fealta, " + "mod,nro_int,let,numero, " + "pat_nueva, " + "nro_motor, nro_chasis, titular, fac_estima, " + "preuni,observa,femovim,febaja,destino, " + "usuario) " + "VALUES(@idAUTOS,@idREPAPOSE,@idLOCALIDAD, " + "@idMARCA,@idREPATITU," + "@coduso,@nume,@auto,@tipomovi,@fealta, " + "@mod , @nro_int , @let, @numero , @pat_nueva, @nro_motor, @nro_chasis, @titular, @fac_estima, @preuni ," + "@observa ,@femovim , @febaja , @destino,  @usuario)";
@@ -151,7 +151,7 @@ namespace WFInventario.Logica
                 cmd.Parameters.Add("@nume", SqlDbType.NVarChar).Value = pnume;
                 cmd.Parameters.Add("@auto", SqlDbType.NVarChar).Value = pauto;
                 cmd.Parameters.Add("@tipomovi", SqlDbType.NVarChar).Value = ptipomovi;
-                if (DateTime.TryParse(pfealta, out dfealta))
+                if (pfealta == "" || DateTime.TryParse(pfealta, out dfealta))
                 {
                     if (pfealta == "01/01/1904" | pfealta == "")
                     {
@@ -173,7 +173,7 @@ namespace WFInventario.Logica
                 cmd.Parameters.Add("@fac_estima", SqlDbType.NVarChar).Value = pfac_estima;
                 cmd.Parameters.Add("@preuni", SqlDbType.Decimal).Value = ppreuni;
                 cmd.Parameters.Add("@observa", SqlDbType.NVarChar).Value = pobserva;
-                if (DateTime.TryParse(pfemovim, out dfemovim))
+                if (pfemovim == "" || DateTime.TryParse(pfemovim, out dfemovim))
                 {
                     if (pfemovim == "01/01/1904" | pfemovim == "")
                     {
@@ -184,7 +184,7 @@ namespace WFInventario.Logica
                         cmd.Parameters.Add("@femovim", SqlDbType.DateTime).Value = dfemovim;
                     }
                 }
-                if (DateTime.TryParse(pfebaja, out dfebaja))
+                if (pfebaja == "" || DateTime.TryParse(pfebaja, out dfebaja))
                 {
                     if (pfebaja == "01/01/1904" | pfebaja == "" | pfebaja == "30/12/1904" | pfebaja == "01/01/0001" | ptipomovi != "B")
                     {
