@@ -41,6 +41,7 @@ namespace System.Data.SqlServerCe
         protected override DbParameterCollection DbParameterCollection { get { return parameters; } }
 
         protected override DbTransaction DbTransaction { get { return null; } set { } }
+        public new SqlCeTransaction Transaction { get; set; }
 
         public override void Cancel() { }
         public override void Prepare() { }

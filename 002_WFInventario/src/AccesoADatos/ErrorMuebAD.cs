@@ -71,6 +71,7 @@ namespace WFInventario.Logica
                " VALUES(@rcopia,@rtipomovi,@rnume_mueb, @rcuenta,@rsubcta,@rdesigna,@rcompra,@rfecompra_E,@rdetabien,@restado, @rcant , @rorga , @rdep, @rrep, @rdeta ,@rinciso ,@rparpri ,@rparpar, @rdpto ,@rdis ,@rloc ,@rubicacion, @rfac_estima, @rpreuni, @rdevalua, @rpretot, @rpreact, @robserva, @rfemovim_E, @rfebaja_E, @rdestino, @rerror, @idERROR)";
 
             SqlCeCommand cmd = new SqlCeCommand(sSql1); cmd.Connection = conex;
+            cmd.Transaction = tran;
             cmd.Parameters.Clear();
             cmd.Parameters.Add("@rcopia", SqlDbType.NVarChar).Value = rcopia;
             cmd.Parameters.Add("@rtipomovi", SqlDbType.NVarChar).Value = rtipomovi;
