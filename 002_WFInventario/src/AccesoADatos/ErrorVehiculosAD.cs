@@ -297,9 +297,9 @@ namespace WFInventario.Logica
             AgregarParametro(comando, "@reparti2", preparti2);
             AgregarParametro(comando, "@titular", ptitular);
             AgregarParametro(comando, "@fac_estima", pfac_estima);
-            AgregarParametro(comando, "@preuni", ppreuni);
-            AgregarParametro(comando, "@devalua", pdevalua);
-            AgregarParametro(comando, "@preact", ppreact);
+            AgregarParametro(comando, "@preuni", ppreuni.Replace(",", "."));
+            AgregarParametro(comando, "@devalua", pdevalua.Replace(",", "."));
+            AgregarParametro(comando, "@preact", ppreact.Replace(",", "."));
             AgregarParametro(comando, "@observa", pobserva);
             AgregarParametro(comando, "@baja", pbaja);
             AgregarParametro(comando, "@destino", pdestino);
