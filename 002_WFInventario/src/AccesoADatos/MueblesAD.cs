@@ -523,6 +523,7 @@ namespace WFInventario.Logica
                 SqlCeCommand myCommand = new SqlCeCommand(cSQL);
                 myCommand.Parameters.Clear();
                 myCommand.Connection = conex;
+                myCommand.Transaction = tran;
 
                 myCommand.Parameters.Add("@idMUEBLES", SqlDbType.Decimal).Value = idMUEBLES;
                 myCommand.Parameters.Add("@idPARCIAL", SqlDbType.Decimal).Value = idPARCIAL;
@@ -665,6 +666,7 @@ namespace WFInventario.Logica
                 SqlCeCommand myCommand = new SqlCeCommand(cSQL);
                 myCommand.Parameters.Clear();
                 myCommand.Connection = conex;
+                myCommand.Transaction = tran;
 
                 myCommand.Parameters.Add("@idPARCIAL", SqlDbType.Decimal).Value = idPARCIAL;
                 myCommand.Parameters.Add("@idREPARTICION", SqlDbType.Decimal).Value = idREPARTICION;
