@@ -1,7 +1,7 @@
 // Stand-in for SQL Server Compact written for this project, over SQLite (Mono.Data.Sqlite).
 // Each statement is translated (SqlTranslator), run in SQLite and, for queries, read to the end
 // at once, so no SQLite statement stays open while the program runs other commands on the same
-// connection (it keeps readers open, and even changes CommandText under an open reader).
+// connection (it keeps readers open).
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

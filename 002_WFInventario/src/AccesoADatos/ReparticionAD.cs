@@ -411,6 +411,8 @@ namespace WFInventario.Logica
 
             command.CommandText = "SELECT ORG, NOR FROM ADAPTAREP ";
             SqlCeDataReader reader = command.ExecuteReader();
+            SqlCeCommand update = new SqlCeCommand();
+            update.Connection = conex;
             while (reader.Read())
             {
                 int org = Convert.ToInt32(reader["ORG"]);
@@ -418,8 +420,8 @@ namespace WFInventario.Logica
                 try
                 {
 
-                    command.CommandText = "UPDATE ADAPTAREP_TMP  set NOR_T = " + nor + " WHERE ORG_T = " + org;
-                    command.ExecuteScalar();
+                    update.CommandText = "UPDATE ADAPTAREP_TMP  set NOR_T = " + nor + " WHERE ORG_T = " + org;
+                    update.ExecuteScalar();
                 }
                 catch (Exception ex) { string res = ex.ToString(); }
             };
