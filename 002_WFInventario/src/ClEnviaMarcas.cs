@@ -81,9 +81,11 @@ namespace WFInventario
                     w_model = record[2].ToString();
                     w_grupo = record[3].ToString();
                     // ind_deval goes in unquoted, so the decimal comma is swapped for a dot. For
-                    // example "1,5" becomes 1.5. An empty value would leave REPLACE with no
-                    // expression and fail.
+                    // example "1,5" becomes 1.5. An empty value is sent as 0 so REPLACE always
+                    // has an expression.
                     w_indDeval = record[4].ToString().Replace(",", ".");
+                    if (w_indDeval.Trim().Length == 0)
+                        w_indDeval = "0";
 
                     OleDb_CMD = new OleDbCommand();
                     // Creating the Insert
