@@ -12,8 +12,8 @@ namespace WFInventario.Logica
         {
             List<Localidad> regLoca = new List<Localidad>();
             string selectSQL = "SELECT idLocalidad,idDistrito,dpto,dis,loc,nombre FROM localidad where "+ donde + " order by dpto,dis,loc";
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 regLoca.Add(LoadLoca(reader));
@@ -51,8 +51,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT idLocalidad,idDistrito,dpto,dis,loc, CAST(loc as nvarchar) + ' - ' + nombre as nombre FROM localidad where idDistrito = " + idCuenta + " order by dpto,dis,loc";
             List<Localidad> cuentas = new List<Localidad>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadLoca(reader));
@@ -66,8 +66,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT idLocalidad, idDistrito, dpto, dis, loc,  case when loc < 10 then (CAST(loc as nvarchar) + '   - ' + nombre) else (CAST(loc as nvarchar) + ' - ' + nombre) end as nombreA,  nombre FROM localidad where idDistrito = " + idCuenta + " order by dpto, dis, nombre, loc";
             List<Localidad> cuentas = new List<Localidad>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadLocaAlf(reader));
@@ -81,8 +81,8 @@ namespace WFInventario.Logica
             string selectSQL = "SELECT idLocalidad, idDistrito, dpto, dis, loc, (CAST(dis as nvarchar) + ' - ' + CAST(loc as nvarchar) + ' - ' + nombre) as nombreA,  nombre FROM localidad where dpto = " + idCuenta + " order by nombre, dpto, dis, loc";
 
             List<Localidad> cuentas = new List<Localidad>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadLocaAlf(reader));
@@ -118,8 +118,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT idDistrito, dpto, dis, CAST(dis as nvarchar) + ' - ' + nombre as nombre FROM distrito where dpto = '"+idDpto+"' order by dpto, dis ";
             List<Distrito> cuentas = new List<Distrito>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadDistri(reader));
@@ -133,8 +133,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT idDistrito, dpto, dis,  case when dis < 10 then (CAST(dis as nvarchar) + '   - ' + nombre) else (CAST(dis as nvarchar) + ' - ' + nombre) end as nombreA,  nombre FROM distrito where dpto = '"+ idDpto +"' order by dpto, nombre, dis";
             List<Distrito> cuentas = new List<Distrito>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadDistriAlf(reader));
@@ -147,8 +147,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT idDistrito, dpto, dis, nombre FROM distrito where " + donde + " order by dpto,dis";
             List<Distrito> cuentas = new List<Distrito>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadDistri(reader));
@@ -179,8 +179,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT dpto, CAST(dpto as nvarchar) + ' - ' + nombre as nombre FROM Departamento order by dpto";
             List<Departamento> cuentas = new List<Departamento>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadDpto(reader));
@@ -193,8 +193,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT dpto,  case when dpto < 10 then (CAST(dpto as nvarchar) + '   - ' + nombre) else (CAST(dpto as nvarchar) + ' - ' + nombre) end as nombreA,  nombre FROM Departamento order by nombre, dpto";
             List<Departamento> cuentas = new List<Departamento>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadDptoAlf(reader));
@@ -207,8 +207,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT dpto, nombre FROM Departamento where " + donde + " order by dpto";
             List<Departamento> cuentas = new List<Departamento>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadDpto(reader));

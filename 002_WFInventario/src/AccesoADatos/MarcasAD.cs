@@ -100,8 +100,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT idmarca, cod, marca, modelo, grupo, ind_deval FROM marcas  where " + donde + " order by cod";
             List<Marcas> reg = new List<Marcas>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 reg.Add(LoadCodigo(reader));
@@ -125,8 +125,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT cod, CAST(cod as nvarchar) + ' - ' + marca as marca FROM marcas ORDER BY cod";
             List<Marcas> cuentas = new List<Marcas>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadMarcas(reader));
@@ -151,8 +151,8 @@ namespace WFInventario.Logica
         {
             string selectSQL = "SELECT marca FROM marcas GROUP BY marca ORDER BY marca";
             List<Marcas> cuentas = new List<Marcas>();
-            SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex))
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadSoloMarcas(reader));
@@ -176,7 +176,7 @@ namespace WFInventario.Logica
             List<Marcas> cuentas = new List<Marcas>();
             SqlCeCommand cmdConsul = new SqlCeCommand(selectSQL, conex);
             cmdConsul.Parameters.AddWithValue("@marca", pmarca ?? "");
-            SqlCeDataReader reader = cmdConsul.ExecuteReader();
+            using (SqlCeDataReader reader = cmdConsul.ExecuteReader())
             while (reader.Read())
             {
                 cuentas.Add(LoadModelo(reader));

@@ -14,9 +14,8 @@ namespace WFInventario.Logica
         {
             List<Nomencla> lista = new List<Nomencla>();
             string sql = "SELECT cuenta,subcta,ind_deval,detalle,idnomencla FROM nomencla where " + donde + " order by cuenta, subcta";
-            SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
-
+            using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             lista.Add(LoadNome(reader));
 
@@ -68,9 +67,8 @@ namespace WFInventario.Logica
 			string sql = "SELECT cuenta, CAST(cuenta as nvarchar) + ' - ' + detalle as detalle FROM Cuenta ORDER BY cuenta";
 
 			List<Cuenta> lista = new List<Cuenta>();
-			SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-			SqlCeDataReader reader = cmd.ExecuteReader();
-
+			using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+			using (SqlCeDataReader reader = cmd.ExecuteReader())
 			while (reader.Read())
 				lista.Add(LoadCuenta( reader));
 
@@ -82,9 +80,8 @@ namespace WFInventario.Logica
 			string sql = "SELECT cuenta, detalle FROM Cuenta  where " + donde + " order by cuenta";
 
 			List<Cuenta> lista = new List<Cuenta>();
-			SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-			SqlCeDataReader reader = cmd.ExecuteReader();
-
+			using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+			using (SqlCeDataReader reader = cmd.ExecuteReader())
 			while (reader.Read())
 				lista.Add(LoadCuenta( reader));
 
@@ -106,9 +103,8 @@ namespace WFInventario.Logica
             string sql = "SELECT idNomencla, cuenta, subcta, CAST(subcta as nvarchar) + ' - ' + detalle as detalle, ind_deval FROM Nomencla where cuenta = '" + idCuenta + "' order by cuenta, subcta";
 
             List<Nomencla> lista = new List<Nomencla>();
-            SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
-
+            using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
                 lista.Add(LoadNome(reader));
 

@@ -16,9 +16,8 @@ namespace WFInventario.Logica
             
             List<Parcial> lista = new List<Parcial>();
             string sql = "SELECT idParcial,idParPri,inciso,ParPri,ParPar,titulo,detalle FROM parcial where " + donde + " order by inciso,parpri,parpar";
-            SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-            SqlCeDataReader reader = cmd.ExecuteReader();
-
+            using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+            using (SqlCeDataReader reader = cmd.ExecuteReader())
 			while (reader.Read())
 				lista.Add( LoadParcial( reader));
 
@@ -46,9 +45,8 @@ namespace WFInventario.Logica
 			string sql = "SELECT idParcial,idParPri,inciso,ParPri,ParPar, CAST(ParPar as nvarchar) + ' - ' + titulo as titulo ,detalle FROM parcial where idParpri = '" + Principal + "' order by inciso,parpri,parpar";
 
 			List<Parcial> lista = new List<Parcial>();
-			SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-			SqlCeDataReader reader = cmd.ExecuteReader();
-
+			using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+			using (SqlCeDataReader reader = cmd.ExecuteReader())
 			while (reader.Read())
 			{
 				Parcial aux = new Parcial();
@@ -95,9 +93,8 @@ namespace WFInventario.Logica
 			string sql = "SELECT inciso, CAST(inciso as nvarchar) + ' - ' + titulo as titulo, detalle FROM Inciso order by inciso";
 
 			List<Inciso> lista = new List<Inciso>();
-			SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-			SqlCeDataReader reader = cmd.ExecuteReader();
-
+			using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+			using (SqlCeDataReader reader = cmd.ExecuteReader())
 			while (reader.Read())
 				lista.Add(LoadInciso(reader));
 
@@ -109,9 +106,8 @@ namespace WFInventario.Logica
 			string sql = "SELECT inciso, titulo, detalle FROM Inciso where " + donde + " order by inciso";
 
 			List<Inciso> lista = new List<Inciso>();
-			SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-			SqlCeDataReader reader = cmd.ExecuteReader();
-
+			using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+			using (SqlCeDataReader reader = cmd.ExecuteReader())
 			while (reader.Read())
 				lista.Add(LoadInciso(reader));
 
@@ -135,9 +131,8 @@ namespace WFInventario.Logica
 			string sql = "SELECT idParPri, inciso, parpri, CAST(parpri as nvarchar) + ' - ' + titulo as titulo, detalle FROM Parpri where inciso = '" + idInciso + "' order by parpri ";
 
 			List<ParPri> lista = new List<ParPri>();
-			SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-			SqlCeDataReader reader = cmd.ExecuteReader();
-
+			using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+			using (SqlCeDataReader reader = cmd.ExecuteReader())
 			while (reader.Read())
 				lista.Add(LoadParPri(reader));
 
@@ -149,9 +144,8 @@ namespace WFInventario.Logica
 			string sql = "SELECT idParPri, inciso, parpri, titulo, detalle FROM Parpri where " + donde + " order by inciso, parpri";
 
 			List<ParPri> lista = new List<ParPri>();
-			SqlCeCommand cmd = new SqlCeCommand(sql, conex);
-			SqlCeDataReader reader = cmd.ExecuteReader();
-
+			using (SqlCeCommand cmd = new SqlCeCommand(sql, conex))
+			using (SqlCeDataReader reader = cmd.ExecuteReader())
 			while (reader.Read())
 				lista.Add(LoadParPri(reader));
 

@@ -14,8 +14,8 @@ namespace WFInventario.Logica
             List<Reparticion> Reparticions = new List<Reparticion>();
 
             string select = "SELECT idReparticion,idDependencia,org,dep,rep,nombre,baja FROM reparticion where " + donde + " order by org,dep,rep";
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Reparticions.Add(LoadRepa(reader));
@@ -64,8 +64,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT ORG, CAST(ORG AS nvarchar) + ' - ' + NOMBRE AS nombre FROM ORGANISMO order by org";
             List<Organismo> Organismos = new List<Organismo>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Organismos.Add(LoadOrga(reader));
@@ -79,8 +79,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT ORG,  case when ORG < 10 then (CAST(ORG as nvarchar) + '   - ' + nombre) else (CAST(ORG as nvarchar) + ' - ' + nombre) end as nombreA,  nombre FROM ORGANISMO order by nombre";
             List<Organismo> Organismos = new List<Organismo>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Organismos.Add(LoadOrgaAlf(reader));
@@ -93,8 +93,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT ORG, NOMBRE FROM ORGANISMO where " + donde + " order by org";
             List<Organismo> Organismos = new List<Organismo>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Organismos.Add(LoadOrga(reader));
@@ -137,8 +137,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT idDependencia,Org,Dep, CAST(Dep AS nvarchar) + ' - ' + NOMBRE AS nombre FROM dependencia where org = " + idOrga + " ORDER BY dep";
             List<Dependencia> Dependencias = new List<Dependencia>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Dependencias.Add(LoadDepe(reader));
@@ -151,8 +151,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT idDependencia,Org,Dep, nombre FROM dependencia where " + donde + " order by org, dep";
             List<Dependencia> Dependencias = new List<Dependencia>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Dependencias.Add(LoadDepe(reader));
@@ -174,8 +174,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT idReparticion,idDependencia,Org,Dep,Rep, CAST(Rep AS nvarchar) + ' - ' + NOMBRE AS nombre, Baja FROM reparticion where idDependencia = " + idDepe + " AND (baja <> 'B' or baja is null) ORDER BY Org,Dep,Rep";
             List<Reparticion> Reparticions = new List<Reparticion>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Reparticions.Add(LoadRepa(reader));
@@ -187,8 +187,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT idReparticion,idDependencia,Org,Dep,Rep, CAST(Rep AS nvarchar) + ' - ' + NOMBRE AS nombre, Baja FROM reparticion where idDependencia = " + idDepe + " ORDER BY Org,Dep,Rep";
             List<Reparticion> Reparticions = new List<Reparticion>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Reparticions.Add(LoadRepa(reader));

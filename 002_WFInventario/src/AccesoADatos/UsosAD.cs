@@ -24,8 +24,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT cod, CAST(cod as nvarchar) + ' - ' + detalle as detalle FROM usos ORDER BY cod";
             List<Usos> Uso = new List<Usos>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Uso.Add(LoadCodigo(reader));
@@ -47,8 +47,8 @@ namespace WFInventario.Logica
         {
             string select = "SELECT cod, detalle FROM usos  where " + donde + " order by cod";
             List<Usos> Usos = new List<Usos>();
-            SqlCeCommand command = new SqlCeCommand(select, conex);
-            SqlCeDataReader reader = command.ExecuteReader();
+            using (SqlCeCommand command = new SqlCeCommand(select, conex))
+            using (SqlCeDataReader reader = command.ExecuteReader())
             while (reader.Read())
             {
                 Usos.Add(LoadCodigo(reader));
