@@ -114,7 +114,16 @@ namespace WFInventario
                     cmd.Parameters.AddWithValue("@mod_alta", this.tbModo.Text);
                     // The existence count is taken before branching, so edit requires count != 0
                     // and add requires count == 0 for the same code.
-                    existe = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                    try
+                    {
+                        existe = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Error: " + ex.ToString(), "Error de Tiempo de Ejecucion", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        tbModo.Focus();
+                        return;
+                    }
                     if (accion_cfg == 1)
                     {
                         try

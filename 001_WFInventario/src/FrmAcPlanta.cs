@@ -153,7 +153,16 @@ namespace WFInventario
                     // The count drives both branches below. An update needs exactly this number to
                     // exist, and an insert needs it to be absent. The @planta parameter added here
                     // stays on the shared command and is reused by the following UPDATE or INSERT.
-                    conta = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                    try
+                    {
+                        conta = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Error: " + ex.ToString(), "Error de Tiempo de Ejecucion", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        tbNro.Focus();
+                        return;
+                    }
 
                     // accion_cfg is 1 after Editar, 2 after Agregar and 0 after Cancelar. With 0,
                     // neither branch runs, nothing is written and only the fields are cleared.

@@ -162,7 +162,16 @@ namespace WFInventario
                 // The count decides the branch below: an update needs exactly an existing number,
                 // an insert needs none. Example: typing 12 when 12 exists gives 1, so an insert
                 // reports EXISTENTE.
-                selectedCount = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                try
+                {
+                    selectedCount = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Error: " + ex.ToString(), "Error de Tiempo de Ejecucion", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    tbNro.Focus();
+                    return;
+                }
 
                 if (accion_cfg == 1)
                 {

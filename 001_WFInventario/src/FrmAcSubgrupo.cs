@@ -150,7 +150,16 @@ namespace WFInventario
                     // The existence count runs before the mode check because both branches depend
                     // on it: update requires total != 0, insert requires total == 0.
                     cmd.CommandText = "SELECT count(*) FROM subgrupo where sub_grupo = @nro";
-                    total = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                    try
+                    {
+                        total = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Error: " + ex.ToString(), "Error de Tiempo de Ejecucion", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        tbNro.Focus();
+                        return;
+                    }
                     if (accion_cfg == 1)
                     {
                         try
