@@ -285,6 +285,13 @@ namespace WFInventario.Tests
                 dt = (DataTable)p.Control<DataGridView>("DG_Inmuebles").DataSource;
                 Assert.Equal("2,3", string.Join(",", dt.Rows.Cast<DataRow>().Select(r => r["nroreg"])));
                 Assert.Equal("Seleccionados: 2", p.Control<Label>("lbSeleccion").Text);
+                // Las partidas se comparan como números: de 99 a 102 son la 101 y la 102.
+                p.Control<RadioButton>("rbPartProv").Checked = true;
+                p.Texto("tbNumero", "99");
+                p.Texto("tbNumero_hasta", "102");
+                p.Evento("btBuscar_Click");
+                dt = (DataTable)p.Control<DataGridView>("DG_Inmuebles").DataSource;
+                Assert.Equal("1,2", string.Join(",", dt.Rows.Cast<DataRow>().Select(r => r["nroreg"]).OrderBy(x => x)));
                 p.Texto("tbPosee", "2");
                 p.Evento("btBuscar_Click");
                 Assert.Contains("Atención: No hay registros seleccionados", p.Avisos);

@@ -61,6 +61,12 @@ namespace WFInventario.Tests
             string contenido = Envios.Abrir(arj);
             Assert.True(File.Exists(Path.Combine(contenido, "muecopi.dbf")));
             Assert.Contains("|019999|", File.ReadAllText(Path.Combine(contenido, "EMuebles.txt")));
+            // Un envío posterior sin errores no lleva la lista de errores del anterior.
+            using (SqlCeConnection cn = Bases.Abrir(Bases.ConStr))
+            {
+                Envios.Sql(cn, "DELETE FROM ERRORMUE");
+                Assert.False(File.Exists(Path.Combine(Envios.Abrir(Enviar(cn, "(org = 5) ", "envio2")), "EMuebles.txt")));
+            }
 
             Central();
             using (SqlCeConnection cn = Bases.Abrir(Bases.ConStr))

@@ -161,6 +161,14 @@ namespace WFInventario.Tests
                 Cargar(p, null, "btActualiza_Click", "tbNombreDat", "MICROCENTRO");
                 Clic(p, "DG_UbiGeo", "Eliminar_Loc", 1);
                 Assert.Equal("1,1,1,MICROCENTRO,1,7", Filas(cn, "SELECT dpto, dis, loc, nombre, idlocalidad, iddistrito FROM localidad"));
+                // El distrito elegido en la lista, sin escribir su código, queda en la localidad nueva.
+                p = new Pantalla(new FrmAcUbiGeo(cn));
+                Cargar(p, "btAgregarUG_Click", "tbDptoDat_Leave", "tbDptoDat", "1");
+                ComboBox distritos = p.Control<ComboBox>("cbDisDat");
+                distritos.SelectedIndex = -1;
+                distritos.SelectedIndex = 0;
+                Cargar(p, null, "btActualiza_Click", "tbLocDat", "3", "tbNombreDat", "OESTE");
+                Assert.Equal("1,3,7", Filas(cn, "SELECT dis, loc, iddistrito FROM localidad WHERE loc = 3"));
             }
         }
 
@@ -225,6 +233,8 @@ namespace WFInventario.Tests
                 Assert.Equal(1, Renglones(p, "DG_ActMarcas"));
                 Cargar(p, null, "btVerMarcas_Click", "tbMarcaPri", "");
                 Clic(p, "DG_ActMarcas", "Editar_Ma", 0);
+                // Al modificar, el código no se cambia: es el de la fila que se modifica.
+                Assert.False(p.Control<TextBox>("tbCodigo").Enabled);
                 Cargar(p, null, "btActualiza_Click", "tbModelo", "RANCHERO");
                 Clic(p, "DG_ActMarcas", "Eliminar_Ma", 1);
                 Assert.Equal("1,F01,FORD,RANCHERO,A1,1,25", Filas(cn, "SELECT idmarca, cod, marca, modelo, grupo, ind_deval FROM marcas"));
