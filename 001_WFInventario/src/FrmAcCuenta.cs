@@ -368,7 +368,7 @@ namespace WFInventario
 		private void DG_ActCta_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
 		 // A click on the header gives row -1 and is ignored.
-		 currentRow = int.Parse(e.RowIndex.ToString());
+		 currentRow = e.RowIndex;
 			if (currentRow>-1)
 			{
 			if (this.DG_ActCta.Columns[e.ColumnIndex].Name =="Editar_Cta" )

@@ -110,7 +110,7 @@ namespace WFInventario
 
         private void DG_Grupo_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             // A header click gives row index -1, which has no data to read.
             if (currentRow > -1)
             {

@@ -92,7 +92,7 @@ namespace WFInventario
         private void DG_ClaPresu_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // RowIndex is -1 for a header click, and the check below ignores that case.
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 // Cells are read by position: 0 inciso, 1 titulo, 2 detalle. Reordering the

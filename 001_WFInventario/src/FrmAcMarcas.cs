@@ -361,7 +361,7 @@ namespace WFInventario
         {
             // Only non-negative row indexes are handled, so clicks on the column header row (index
             // -1) do nothing.
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 if (DG_ActMarcas.Columns[e.ColumnIndex].Name == "Editar_Ma")

@@ -236,7 +236,7 @@ namespace WFInventario
         {
             // A click on the column header row gives RowIndex -1, so everything below runs only
             // for a data row.
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 // Column 0 holds the code and column 1 the description, following the order of the

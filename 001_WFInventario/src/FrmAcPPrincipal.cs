@@ -87,7 +87,7 @@ namespace WFInventario
             
                 // The row index is -1 when the header is clicked; the check below skips the cell
                 // reads in that case.
-                currentRow = int.Parse(e.RowIndex.ToString());
+                currentRow = e.RowIndex;
             
             if (currentRow > -1)
             {

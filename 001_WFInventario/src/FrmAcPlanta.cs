@@ -232,7 +232,7 @@ namespace WFInventario
         private void DG_Planta_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // RowIndex is -1 when the header is clicked, so header clicks do nothing.
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 // Columns 0 and 1 are PLANTA and DESCRIPCION, following the order in which the

@@ -246,7 +246,7 @@ namespace WFInventario
         private void DG_RespLeg_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Header clicks arrive with row index -1 and are ignored below.
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 // Columns 0 and 1 are read by position, so the grid's column order in the designer

@@ -236,7 +236,7 @@ namespace WFInventario
         /// </summary>
         private void DG_Subgrupo_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 vNro = Convert.ToString(DG_Subgrupo[0, currentRow].Value);

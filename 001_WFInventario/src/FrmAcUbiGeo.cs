@@ -621,7 +621,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
         /// </summary>
         private void DG_UbiGeo_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 vDpto = (Convert.ToString(DG_UbiGeo[0, currentRow].Value));

@@ -210,7 +210,7 @@ namespace WFInventario
         private void DG_ActUsos_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // A RowIndex of -1 is the header row, and it is ignored below.
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 if (DG_ActUsos.Columns[e.ColumnIndex].Name == "Editar_Uso")

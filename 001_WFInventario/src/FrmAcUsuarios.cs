@@ -185,7 +185,7 @@ namespace WFInventario
 
         private void DG_Usuarios_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            int rowIndex = int.Parse(e.RowIndex.ToString());
+            int rowIndex = e.RowIndex;
             if (rowIndex < 0) return;
             if (DG_Usuarios.Columns[e.ColumnIndex].Name == "Editar_Usr")
             {

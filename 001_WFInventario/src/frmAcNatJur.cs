@@ -216,7 +216,7 @@ namespace WFInventario
         private void DG_NatJur_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // RowIndex is -1 when the header is clicked, and header clicks are ignored.
-            currentRow = int.Parse(e.RowIndex.ToString());
+            currentRow = e.RowIndex;
             if (currentRow > -1)
             {
                 // Indexes 0 and 1 are the NAT_JURI and DESCRIPCION columns, following the column

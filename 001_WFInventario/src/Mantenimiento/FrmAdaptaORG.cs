@@ -130,7 +130,7 @@ namespace WFInventario.Mantenimiento
             // RowIndex is -1 for a header click, which has no data row to read.
             if (e.RowIndex < 0) return;
             int row;
-            row = int.Parse(e.RowIndex.ToString());
+            row = e.RowIndex;
             // Grid columns are matched by their Name, so renaming _Editar or _Remover in
             // InitializeComponent stops these branches from running.
             if (DG_Adaptar.Columns[e.ColumnIndex].Name == "_Editar")
