@@ -239,9 +239,9 @@ namespace WFInventario
         {
             string archEnvio = "";
             string archEnv1 = "";
-            // Character 124 is '|'. The result of VerArchivo is split on it, and both parts must
-            // exist or sep1[1] throws IndexOutOfRangeException.
-            char[] sep = new char[] { (char)124 };
+            // The result of VerArchivo is split on '|', and both parts must exist or sep1[1]
+            // throws IndexOutOfRangeException.
+            char[] sep = new char[] { '|' };
             string[] sep1 = null;
             sep1 = resultado.Split(sep);
             archEnvio = sep1[0];
@@ -504,7 +504,7 @@ namespace WFInventario
                 string resultado = cl.VerArchivo("Arj Files (.arj)|*.arj");
                 string archEnvio = "";
                 string archEnv1 = "";
-                char[] sep = new char[] { (char)124 };
+                char[] sep = new char[] { '|' };
                 string[] sep1 = null;
                 sep1 = resultado.Split(sep);
                 archEnvio = sep1[0];
@@ -543,7 +543,7 @@ namespace WFInventario
                 string resultado = cl.VerArchivo("Arj Files (.arj)|*.arj");
                 string archEnvio = "";
                 string archEnv1 = "";
-                char[] sep = new char[] { (char)124 };
+                char[] sep = new char[] { '|' };
                 string[] sep1 = null;
                 sep1 = resultado.Split(sep);
                 archEnvio = sep1[0];
