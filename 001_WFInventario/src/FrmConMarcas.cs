@@ -59,7 +59,7 @@ namespace WFInventario
         private void cbMarca_SelectedIndexChanged(object sender, EventArgs e)
         {
             int i = 0;
-            string MarcaID = "";
+            string Marca = "";
 
             if (cbMarca.SelectedIndex != -1 && carga_combo == 0)
             {
@@ -68,19 +68,16 @@ namespace WFInventario
                     if (cbMarca.SelectedIndex == i)
                     {
                         cbMarca.Text = marc.marca;
-                        MarcaID = marc.marca;
+                        Marca = marc.marca;
                     }
                     i++;
                 }
                 p_Cod = null;
-                LoadComboModelo(MarcaID);
+                LoadComboModelo(Marca);
             }
         }
 
-        /// <summary>
-        /// ModeloID receives the brand name taken from cbMarca.
-        /// </summary>
-        private void LoadComboModelo(string ModeloID)
+        private void LoadComboModelo(string Marca)
         {
             Logica.MarcasBL BL_MARC = new Logica.MarcasBL();
 
@@ -88,7 +85,7 @@ namespace WFInventario
 
             //--------------------------------------------------combo del principal-----------------------------------------------
 
-            cbModelo.DataSource = BL_MARC.GetModelos(conex, ModeloID);//llamado a metodo para llenar dropdownlist
+            cbModelo.DataSource = BL_MARC.GetModelos(conex, Marca);//llamado a metodo para llenar dropdownlist
             cbModelo.DisplayMember = "MODELO";
             cbModelo.ValueMember = "MODELO";
             carga_combo = 0;
