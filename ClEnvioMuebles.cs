@@ -124,11 +124,11 @@ namespace WFInventario
                                             // muecopi.dbt memo file when present. EMuebles.txt is
                                             // listed only when ctaEMBL is not zero, and an archive
                                             // left from an earlier run is removed first.
-                                            string oldArj = sFolder_SISMUE + @"\enviomue.arj";
-                                            if (File.Exists(oldArj))
+                                            string oldFilNam = sFolder_SISMUE + @"\enviomue.arj";
+                                            if (File.Exists(oldFilNam))
                                             {
-                                                File.SetAttributes(oldArj, FileAttributes.Normal);
-                                                File.Delete(oldArj);
+                                                File.SetAttributes(oldFilNam, FileAttributes.Normal);
+                                                File.Delete(oldFilNam);
                                             }
                                             string argumentos = "a -va -m4 enviomue.arj muecopi.db? " + (ctaEMBL != 0 ? "EMuebles.txt " : "") + "-y ";
                                             ProcesoInicio.Arguments = argumentos;
@@ -149,7 +149,6 @@ namespace WFInventario
                                                 continue;
                                             }
                                             // The copy runs only when arj was started.
-                                            string oldFilNam = sFolder_SISMUE + @"\enviomue.arj";
                                             FileInfo myFileInfo = new FileInfo(oldFilNam);
 
                                             myFileInfo.CopyTo(newFileName);

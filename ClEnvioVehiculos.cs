@@ -126,11 +126,11 @@ namespace WFInventario
                                             // ARJ
 
                                             string filename = "arj.exe";
-                                            string archiPrevio = folder1 + "\\envioaut.arj";
-                                            if (File.Exists(archiPrevio))
+                                            string archiOrigen = folder1 + "\\envioaut.arj";
+                                            if (File.Exists(archiOrigen))
                                             {
-                                                File.SetAttributes(archiPrevio, FileAttributes.Normal);
-                                                File.Delete(archiPrevio);
+                                                File.SetAttributes(archiOrigen, FileAttributes.Normal);
+                                                File.Delete(archiOrigen);
                                             }
 
                                             ProcessStartInfo startInfo = new ProcessStartInfo(filename);
@@ -164,8 +164,6 @@ namespace WFInventario
 
                                             // The archive is built inside sismue and then copied
                                             // out.
-                                            string archiOrigen = folder1 + "\\envioaut.arj";
-
                                             FileInfo dfile = new FileInfo(archiOrigen);
                                             dfile.CopyTo(rutaArchivo);
 

@@ -190,10 +190,11 @@ namespace WFInventario.Muebles
                         string pam1 = "a -va -m4 enviomue.arj muecopi.db? -y ";
                         // An archive left in sismue by an earlier send is removed first, so arj
                         // builds a new one instead of adding to it.
-                        if (File.Exists(folder_DBF + @"\enviomue.arj"))
+                        string sourceFile = folder_DBF + @"\enviomue.arj";
+                        if (File.Exists(sourceFile))
                         {
-                            File.SetAttributes(folder_DBF + @"\enviomue.arj", FileAttributes.Normal);
-                            File.Delete(folder_DBF + @"\enviomue.arj");
+                            File.SetAttributes(sourceFile, FileAttributes.Normal);
+                            File.Delete(sourceFile);
                         }
                         startInfo.Arguments = pam1;
                         startInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -210,7 +211,6 @@ namespace WFInventario.Muebles
                             MessageBox.Show(a.Message + " *** " + pam1, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
-                        string sourceFile = folder_DBF + @"\enviomue.arj";
                         FileInfo theSourceFile = new FileInfo(sourceFile);
                         theSourceFile.CopyTo(destino);
 
