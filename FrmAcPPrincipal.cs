@@ -624,9 +624,7 @@ namespace WFInventario
             int vIdinciso = 0;
             if (cbIncDat.SelectedIndex != -1 && carga_combo == 0)
             {
-                // The index is looked up among cbIncPri's items; both combos are bound from
-                // GetAllInciso, so the positions coincide as long as both lists are loaded.
-                foreach (Inciso objInc in cbIncPri.Items)
+                foreach (Inciso objInc in cbIncDat.Items)
                 {
                     if (cbIncDat.SelectedIndex == cont)
                     {

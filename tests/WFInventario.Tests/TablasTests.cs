@@ -105,6 +105,12 @@ namespace WFInventario.Tests
             using (SqlCeConnection cn = Nueva("INSERT INTO inciso (inciso, titulo) VALUES (2, 'BIENES')"))
             {
                 Pantalla p = new Pantalla(new FrmAcPPrincipal(cn));
+                // An inciso added in its editor after the form opened is listed in the data combo only.
+                new SqlCeCommand("INSERT INTO inciso (inciso, titulo) VALUES (1, 'PERSONAL')", cn).ExecuteNonQuery();
+                p.Evento("btAgregarPresu_Click");
+                p.Control<ComboBox>("cbIncDat").SelectedIndex = 1;
+                Assert.Equal("2", p.Control<TextBox>("tbIncDat").Text);
+                p.Evento("btnCancelDat_Click");
                 foreach (string[] pp in new[] { new[] { "1", "PRODUCTOS" }, new[] { "2", "TEXTILES" } })
                 {
                     Cargar(p, "btAgregarPresu_Click", "tbIncDat_Leave", "tbIncDat", "2");
