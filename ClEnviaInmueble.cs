@@ -269,11 +269,14 @@ namespace WFInventario
 					destino = record[ 61].ToString(); 
 					aval_oper = record[ 62].ToString(); 
 					val_terreno = record[ 63].ToString(); 
+					if (val_terreno == "") val_terreno = "0";
 					val_edificio = record[ 64].ToString(); 
+					if (val_edificio == "") val_edificio = "0";
 					if (record[ 65].ToString() == "") fech_mejora="1899, 1, 1"; 
 						else fech_mejora=Convert.ToDateTime(record[ 65].ToString()).ToString("yyyy,MM,dd"); 
 					tipo_mejora = record[ 66].ToString(); 
 					valor_mejora = record[ 67].ToString(); 
+					if (valor_mejora == "") valor_mejora = "0";
 					superficie = record[ 68].ToString(); 
 					observaciones = record[ 69].ToString(); 
 					motivo_baja = record[ 70].ToString(); 
@@ -424,9 +427,8 @@ namespace WFInventario
 					hl["destino"].Value =  destino;
 					hl.Add("aval_oper", OleDbType.VarChar); 
 					hl["aval_oper"].Value =  aval_oper;
-					// These three columns are declared Decimal but receive the raw text. An empty
-					// or non-numeric string fails at ExecuteNonQuery and ends the whole export
-					// through the OleDbException handler.
+					// These three columns are declared Decimal and receive the text, with an empty
+					// value sent as 0.
 					hl.Add("val_terr", OleDbType.Decimal); 
 					hl["val_terr"].Value =  val_terreno;
 					hl.Add("val_edif", OleDbType.Decimal); 

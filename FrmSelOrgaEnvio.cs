@@ -195,6 +195,8 @@ namespace WFInventario
         {
             // ContarSelecc gets the same filter string that EnviaInmueble receives later, so the
             // count shown to the user and the progress bar maximum match the rows that are sent.
+            if (rbBuenos.Checked) donde = donde + " and pisos <> 'ER'";
+            if (rbError.Checked) donde = donde + " and pisos = 'ER'";
             cuantos = IMBL.ContarSelecc(conex, donde);
             if (cuantos == 0)
             {
@@ -205,8 +207,8 @@ namespace WFInventario
             }
             else
             {
-                // For "all agencies" the text depends on which radio button is chosen. The filter
-                // string itself does not change with that choice.
+                // For "all agencies" the text depends on which radio button is chosen, as the
+                // filter string does.
                 if (!BotonSeleccion)
                 {
                     if (rbTodos.Checked)

@@ -232,7 +232,7 @@ namespace WFInventario.Tests
             }
         }
 
-        private static Pantalla Enviar(SqlCeConnection cn, string org, string destino)
+        private static Pantalla Enviar(SqlCeConnection cn, string org, string destino, string que = "rbTodos")
         {
             Bases.Configurar("TipoUsuario", "Actualiza");
             try
@@ -240,6 +240,7 @@ namespace WFInventario.Tests
                 using (new Dialogos(destino))
                 {
                     Pantalla p = new Pantalla(new FrmSelOrgaEnvio(cn));
+                    p.Control<RadioButton>(que).Checked = true;
                     p.Texto("tbOrga", org);
                     p.Evento("btSele_Click");
                     return p;
@@ -391,15 +392,20 @@ namespace WFInventario.Tests
                 Inmueble(cn, 3, "PISOS='ER'");
                 Inmueble(cn, 4, "PISOS='VI'");
                 Inmueble(cn, 5, "POSEEDOR=2");
-                Pantalla p = Enviar(cn, "1", destino);
-                Assert.Contains(p.Avisos, a => a.Contains("Se van a enviar 2 registros"));
+                Inmueble(cn, 6, "VAL_TERRENO=NULL", "VAL_EDIFICIO=NULL", "VALOR_MEJORA=NULL");
+                Pantalla p = Enviar(cn, "1", destino, "rbError");
+                Assert.Contains(p.Avisos, a => a.Contains("Se van a enviar 1 registros") && a.Contains("solo son los erroneos"));
+                p = Enviar(cn, "1", destino, "rbBuenos");
                 Assert.Contains(p.Avisos, a => a.Contains("Termino bien, los registros grabados son 2"));
+                p = Enviar(cn, "1", destino);
+                Assert.Contains(p.Avisos, a => a.Contains("Se van a enviar 3 registros"));
+                Assert.Contains(p.Avisos, a => a.Contains("Termino bien, los registros grabados son 3"));
                 Assert.True(File.Exists(Path.Combine(destino, "Envioinmue1.arj")));
             }
             File.Delete(Path.Combine(Dbf.Sismue, "Inmuecopi.dbf"));
             File.Delete(Path.Combine(Dbf.Sismue, "Inmuecopi.fpt"));
             new ClEnviaInmueble(new ProgressBar()).CargaDatosEnvio(null, Path.Combine(destino, "Envioinmue1.arj"), "Envioinmue1.arj", "V");
-            Assert.Equal("1|1;3|1", Vfp.Filas("SELECT nroreg, poseedor FROM inmuecopi ORDER BY nroreg"));
+            Assert.Equal("1|1;3|1;6|1", Vfp.Filas("SELECT nroreg, poseedor FROM inmuecopi ORDER BY nroreg"));
         }
     }
 }
